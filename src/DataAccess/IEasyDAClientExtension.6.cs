@@ -1,0 +1,22 @@
+#pragma warning disable 1587
+#region Using directives
+
+using System.ServiceModel;
+using JetBrains.Annotations;
+using BriviNex.EasyOpc.DataAccess.AddressSpace;
+using BriviNex.EasyOpc.DataAccess.OperationModel;
+using BriviNex.EasyOpc.Internal;
+
+#endregion
+
+namespace BriviNex.EasyOpc.DataAccess
+{
+    /// <summary>
+    /// Provides extension methods for <see cref="IEasyDAClient"/>.</summary>
+    /// <seealso cref="IEasyDAClient"/>
+    /// <seealso cref="IEasyDAClientAsync"/>
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public static partial class IEasyDAClientExtension
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using BriviNex.EasyOpc.DataAccess.AddressSpace;
+using BriviNex.EasyOpc.DataAccess.AddressSpace.Search;
+using BriviNex.EasyOpc.DataAccess.OperationModel;
+
+namespace BriviNex.EasyOpc.DataAccess
+{
+    /// <summary>
+    /// Contains static extension methods for the <see cref="IEasyDAClient"/> type.
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public static partial class IEasyDAClientExtension
+    {
+    }
+}

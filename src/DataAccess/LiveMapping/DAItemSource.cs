@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Diagnostics.Contracts;
+using System.Linq;
+using System.Runtime.InteropServices;
+using JetBrains.Annotations;
+
+namespace BriviNex.EasyOpc.DataAccess.LiveMapping
+{
+/// <summary>
+/// Represents an (internal) OPC DA item being subject of live mapping.
+/// </summary>
+[ComVisible(false)]
+public abstract class DAItemSource : DAMappingSource
+{
+    /// <summary>
+    /// List of all OPC DA item mappings that are associated with this (internal) source.
+    /// </summary>
+    [NotNull]
+    protected IEnumerable<DAItemMapping> Mappings
+    {
+        get
+        {
+            // Cast is lazy: an element that is not a DAItemMapping throws only during enumeration.
+            // This hides base.Mappings, so callers typed as the base class get the uncast
+            // sequence.
+            IEnumerable<DAItemMapping> result = base.Mappings.Cast<DAItemMapping>();
+            Contract.Ensures(result != null);
+            return result;
+        }
+    }
+
+    [ContractInvariantMethod]
+    protected override void ContractInvariantMethod()
+    {
+        base.ContractInvariantMethod();
+    }
+
+}
+
+}

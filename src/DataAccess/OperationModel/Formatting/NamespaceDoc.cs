@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+
+// ReSharper disable once CheckNamespace
+namespace BriviNex.EasyOpc.DataAccess.OperationModel.Formatting
+{
+    /// <exclude/>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,20 @@
+namespace BriviNex.EasyOpc.Generic
+{
+	using System; 
+
+	#region Obsolete Types
+
+	#endregion
+
+	///<remarks>
+	///<para>Generic namespace contains types but no runnable code. Its single purpose is providing a place on which Sandcastle can generate the namespace summary, as the summary itself can be
+	///only attached to the (invisible and non-documentable in the help file) AssemblyInfo.cs file. 
+	///</para>
+	/// </remarks>
+	///<seealso cref="System.Object"/> 
+	class NamespaceDoc
+	{
+		#region Private Parts
+		#endregion
+	}
+}
