@@ -44,7 +44,7 @@ namespace BriviNex.EasyOpc
     [Tester("BriviNex.UnitTestLib.Testers.XamlSerializationTester, BriviNex.UnitTestLib, Version=5.40.315.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
     [Tester("BriviNex.UnitTestLib.Testers.XmlSerializationTester, BriviNex.UnitTestLib, Version=5.40.315.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
     [SuppressMessage("BriviNex.Interoperability", "CX1417:ComVisibilityFromInterface")]
-    public abstract class NodeDescriptor : Info, _NodeDescriptor, INotifyPropertyChanged
+    public abstract partial class NodeDescriptor : Info, _NodeDescriptor, INotifyPropertyChanged
     {
         public const string DefaultAsString = "";
         public const BrowsePath DefaultBrowsePath = null;

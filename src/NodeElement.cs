@@ -41,7 +41,7 @@ namespace BriviNex.EasyOpc
     [Tester("BriviNex.UnitTestLib.Testers.XamlSerializationTester, BriviNex.UnitTestLib, Version=5.40.315.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
     [Tester("BriviNex.UnitTestLib.Testers.XmlSerializationTester, BriviNex.UnitTestLib, Version=5.40.315.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public abstract class NodeElement : Info
+    public abstract partial class NodeElement : Info
     {
         // DefaultValue *Attribute cannot be set for reference types. Therefore, we define default values as constants.
         // C# compiler performs compile-time default value replacing.
@@ -79,12 +79,12 @@ namespace BriviNex.EasyOpc
 
         private string _nodePath;
 
-        // Must never be null. ContractInvariants checks this.
+        // Must never be null. ObjectInvariant checks this.
         [NotNull]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string _name;
 
-        // When set, ContractInvariants skips its check.
+        // When set, ObjectInvariant skips its check.
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         protected bool MarkedForSerialization;
 
@@ -497,7 +497,7 @@ namespace BriviNex.EasyOpc
         // without triggering this check. It is reset to false rather than to a saved value because
         // this branch is only entered when it was false.
         [ContractInvariantMethod]
-        protected override void ContractInvariants()
+        protected override void ObjectInvariant()
         {
             if (!MarkedForSerialization)
             {

@@ -670,10 +670,10 @@ namespace BriviNex.EasyOpc
         #region Contracts
 
         [ContractInvariantMethod]
-        protected override void __ObjectInvariant()
+        protected override void ObjectInvariant()
         {
             // No invariants are added beyond the base ones.
-            base.__ObjectInvariant();
+            base.ObjectInvariant();
         }
 
         #endregion // Contracts

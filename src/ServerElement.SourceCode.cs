@@ -14,7 +14,6 @@ using BriviNex.BaseLib;
 using BriviNex.BaseLib.Annotations;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Runtime.Serialization.Extensions;
-using BriviNex.BaseLib.UriEx;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.BaseLib.Xml;
 using BriviNex.BaseLib.Testing;

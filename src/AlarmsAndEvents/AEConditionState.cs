@@ -898,7 +898,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             info.AddValue("Enabled", Enabled);
             info.AddValue("Active", Active);
             info.AddValue("Acknowledged", Acknowledged);
-            info.AddValue("Quality", Quality);
+            info.AddValue("Quality", (object) Quality);
             info.AddValue("ActiveTime", ActiveTime);
             info.AddValue("SubconditionActiveTime", SubconditionActiveTime);
             info.AddValue("InactiveTime", InactiveTime);

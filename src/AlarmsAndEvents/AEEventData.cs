@@ -598,7 +598,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             info.AddValue("Enabled", this.Enabled);
             info.AddValue("Active", this.Active);
             info.AddValue("Acknowledged", this.Acknowledged);
-            info.AddValue("Quality", this.Quality);
+            info.AddValue("Quality", (object) this.Quality);
             info.AddValue("AcknowledgeRequired", this.AcknowledgeRequired);
             info.AddValue("ActiveTime", this.ActiveTime);
             info.AddValue("Cookie", this.Cookie);

@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using JetBrains.Annotations;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Diagnostics.Contracts;
-using BriviNex.BaseLib.ObjectModel.Design;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.BaseLib.Xml;
@@ -73,7 +72,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 	class AEAttributeSetKeyValuePairEqualityComparer : IEqualityComparer<KeyValuePair<long, long[]>>
 	{
 		[NotNull]
-		private readonly Int64ArraySetEqualityComparer _attributeIdSetEqualityComparer;
+		private readonly Int64ArraySetEqualityComparer _attributeIdSetEqualityComparer = new Int64ArraySetEqualityComparer();
 
 		#region IEqualityComparer
 

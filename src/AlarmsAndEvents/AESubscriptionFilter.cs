@@ -67,7 +67,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] [NotNull]
         private AENodeDescriptor[] _sources;
 
-        // Re-entrancy and suppression flag for ContractInvariantMethod; see the constructors and
+        // Re-entrancy and suppression flag for ObjectInvariant; see the constructors and
         // that method for how it is raised and restored.
         [DebuggerBrowsable(DebuggerBrowsableState.Never)] private bool _invariant;
 
@@ -137,7 +137,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             _invariant = savedInvariant;
 
             // This is the one full invariant check after every field is assigned.
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
 
         [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "context")]
@@ -167,7 +167,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 
             _invariant = savedInvariant;
 
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
 
 
@@ -350,7 +350,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
                 // array change this filter and its hash code.
                 _areas = value;
 
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -383,7 +383,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
                 // leaves the element out.
                 _categories = value;
 
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -417,7 +417,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 
                 _eventTypes = value;
 
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -456,7 +456,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 
                 _highSeverity = value;
 
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -494,7 +494,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 
                 _lowSeverity = value;
 
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -533,7 +533,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
                 // array change this filter and its hash code.
                 _sources = value;
 
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -615,7 +615,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 
             _invariant = savedInvariant;
 
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
 
         // The copy comes from the copy constructor, so it is a new instance equal to this one.
@@ -860,7 +860,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
         // --- Invariant ---
 
         [ContractInvariantMethod]
-        protected override void ContractInvariantMethod()
+        protected override void ObjectInvariant()
         {
             // The flag serves two purposes: during construction it skips the checks, and during a
             // check it stops any call that re-enters this method from recursing.

@@ -97,7 +97,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             // Create a new argument object from given argument object,
             // and returned it with properties adjusted.
             // ReSharper disable once AssignNullToNotNullAttribute
-            return new EasyAENotificationEventArgs(eventArgs) { Arguments = { State = delegationRecord.State, Callback = delegationRecord.Callback } };
+            return new EasyAENotificationEventArgs(eventArgs) { Arguments = new EasyAEEventsSubscriptionArguments(eventArgs.Arguments.ServerDescriptor, eventArgs.Arguments.SubscriptionParameters, eventArgs.Arguments.RefreshWhenActive, delegationRecord.Callback, delegationRecord.State) };
         }
 
         #region Overrides

@@ -12,6 +12,15 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
     [global::System.Runtime.InteropServices.ComVisible(false)]
     public class EasyAEClientStaticDataBase
     {
+        /// <summary>
+        /// Creates an instance with the default adaptable and shared parameters.
+        /// </summary>
+        public EasyAEClientStaticDataBase()
+        {
+            _adaptableParameters = global::BriviNex.EasyOpc.AlarmsAndEvents.Engine.EasyAEAdaptableParameters.Default;
+            _sharedParameters = global::BriviNex.EasyOpc.AlarmsAndEvents.Engine.EasyAESharedParameters.Default;
+        }
+
         #region Public properties
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         [global::JetBrains.Annotations.NotNull()]

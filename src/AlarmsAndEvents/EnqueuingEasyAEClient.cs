@@ -18,7 +18,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
     [BriviNex.BaseLib.Annotations.DesignableAttribute(false)]
     [BriviNex.BaseLib.Testing.InheritTestersAttribute(false)]
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId="Enqueuing")]
-    public class EnqueuingEasyAEClient : DelegatingEasyAEClient, IEasyAEClientEnqueuing
+    public partial class EnqueuingEasyAEClient : DelegatingEasyAEClient, IEasyAEClientEnqueuing
     {
         #region Constants
 

@@ -23,7 +23,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
     /////////////////////////////////////////////////////////////////////
 	[ComVisible(false), Designable(false), InheritTesters(false)]
     [SuppressMessage("ReSharper", "AutoPropertyCanBeMadeGetOnly.Local")]
-    public class LicensingEasyAEClient: DelegatingEasyAEClient, ILicensed
+    public partial class LicensingEasyAEClient: DelegatingEasyAEClient, ILicensed
     {
         /// <summary>
         /// The same code, -1, is used for thrown OpcExceptions and for invalidated notifications,

@@ -23,7 +23,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 	[Description("This is a dictionary where the key is category ID, and the value an array of event attribute IDs for that category.")]
 	[Guid("F100F8EF-8CC5-4E49-BC05-0066370CB47B")]
 	[InterfaceKind(ComInterfaceKind.SafeArray)]
-	[Dictionary(typeof(int), typeof(object[]))]
+	[BriviNex.BaseLib.Annotations.Dictionary(typeof(int), typeof(object[]))]
 	public interface _AEAttributeSetDictionary
 	{
 		/// <summary>
@@ -49,7 +49,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 		/// Returns an enumerator that iterates through a collection.
 		/// </summary>
 		/// <returns>An <see cref="IEnumerator">IEnumerator</see> object that can be used to iterate through the collection.</returns>
-		[return: NotNull]
+		[NotNull]
 		[Description("Returns an enumerator that iterates through a collection.")]
 		IEnumerator GetEnumerator();
 

@@ -23,7 +23,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 	[Description("This is a dictionary where the key is attribute ID, and the value is the actual value of that event attribute.")]
 	[Guid("FA4ED2CC-C266-4DCD-9AB8-FB64E75629A0")]
 	[InterfaceKind(ComInterfaceKind.SafeArray)]
-	[Dictionary(typeof(int), typeof(object))]
+	[BriviNex.BaseLib.Annotations.Dictionary(typeof(int), typeof(object))]
 	public interface _AEAttributeValueDictionary
 	{
 		/// <summary>
@@ -49,7 +49,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 		/// Returns an enumerator that iterates through a collection.
 		/// </summary>
 		/// <returns>An <see cref="IEnumerator">IEnumerator</see> object that can be used to iterate through the collection.</returns>
-		[return: NotNull]
+		[NotNull]
 		[Description("Returns an enumerator that iterates through a collection.")]
 		IEnumerator GetEnumerator();
 

@@ -185,7 +185,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 		/// <returns>
 		/// A new object that is a copy of this instance.
 		/// </returns>
-		[return: NotNull]
+		[NotNull]
 		[Description("Creates a new object that is a copy of the current instance.")]
 		AENodeDescriptor Clone();
 	}

@@ -15,7 +15,6 @@ using System.Xml.Serialization;
 using JetBrains.Annotations;
 
 using BriviNex.BaseLib;
-using BriviNex.BaseLib.ComponentModel;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
@@ -49,7 +48,7 @@ using BriviNex.BaseLib.Xml;
     public sealed partial class DAAccessRight : Info, _DAAccessRight, ICloneable, INotifyPropertyChanged, IStandardNamed
     {
         [ContractInvariantMethod]
-        protected override void __ObjectInvariant()
+        protected override void ObjectInvariant()
         {
             // Static field initialization sets this before any instance exists, so
             // StandardNamedValues can rely on it.
@@ -234,6 +233,33 @@ using BriviNex.BaseLib.Xml;
             }
         }
 
+        /// <summary>
+        /// Finds the standard name of the given access rights.
+        /// </summary>
+        /// <returns><c>true</c> if the access rights have a standard name; otherwise, <c>false</c>.</returns>
+        private static bool FindStandardName([NotNull] DAAccessRight accessRight, out string standardName)
+        {
+            Contract.Requires<ArgumentNullException>(accessRight != null, "accessRight");
+            return StandardNamedValues.TryGetName(accessRight.InternalValue, out standardName);
+        }
+
+        /// <summary>
+        /// Finds the standard access rights with the given name.
+        /// </summary>
+        /// <returns><c>true</c> if a standard access right has the given name; otherwise, <c>false</c>.</returns>
+        private static bool FindStandardAccessRight([NotNull] string standardName, out DAAccessRight accessRight)
+        {
+            Contract.Requires<ArgumentNullException>(standardName != null, "standardName");
+            object value;
+            if (StandardNamedValues.TryGetValue(standardName, out value))
+            {
+                accessRight = new DAAccessRight((DAAccessRights) value);
+                return true;
+            }
+            accessRight = null;
+            return false;
+        }
+
 
         /// <summary>
         /// Initializes a new instance of the <see cref="DAAccessRight"/> class.
@@ -278,6 +304,17 @@ using BriviNex.BaseLib.Xml;
             // handler can be attached yet, so the change notices reach no one.
             this.AllowRead = allowRead;
             this.AllowWrite = allowWrite;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="DAAccessRight"/> class with the same value as the given instance.
+        /// </summary>
+        /// <param name="accessRight">The instance to copy.</param>
+        public DAAccessRight([NotNull] DAAccessRight accessRight)
+        {
+            Contract.Requires<ArgumentNullException>(accessRight != null, "accessRight");
+            // Only the value is copied; the PropertyChanged subscribers stay with the original.
+            _internalValue = accessRight._internalValue;
         }
 
 

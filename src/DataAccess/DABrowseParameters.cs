@@ -93,6 +93,26 @@ namespace BriviNex.EasyOpc.DataAccess
 
 
         /// <summary>
+        /// Creates an object that does not specify any filtering.
+        /// </summary>
+        public DABrowseParameters()
+            : this(DefaultBrowseFilter, DefaultElementNameFilter, DefaultVendorFilter)
+        {
+        }
+
+        /// <summary>
+        /// Creates an object with initial values, and no filtering by data type or access rights.
+        /// </summary>
+        /// <param name="browseFilter">Specifies which subset of browse elements to return (branches, leaves, or both).</param>
+        /// <param name="elementNameFilter">A wildcard string to filter the returned element names (empty string for no filtering).</param>
+        /// <param name="vendorFilter">A server specific filter string (empty string for no filtering).</param>
+        public DABrowseParameters(DABrowseFilter browseFilter, [NotNull] string elementNameFilter,
+            [NotNull] string vendorFilter)
+            : this(browseFilter, elementNameFilter, vendorFilter, DefaultDataTypeFilter, DefaultAccessRightsFilter)
+        {
+        }
+
+        /// <summary>
         /// Creates an object with initial values.
         /// </summary>
         /// <param name="browseFilter">Specifies which subset of browse elements to return (branches, leaves, or both).</param>
@@ -361,7 +381,7 @@ namespace BriviNex.EasyOpc.DataAccess
             info.AddValue("ElementNameFilter", ElementNameFilter);
             info.AddValue("VendorFilter", VendorFilter);
             info.AddValue("DataTypeFilter", DataTypeFilter);
-            info.AddValue("AccessRightsFilter", AccessRightsFilter);
+            info.AddValue("AccessRightsFilter", (object)AccessRightsFilter);
         }
 
         string _DABrowseParameters.DisplayString

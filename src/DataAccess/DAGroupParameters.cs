@@ -96,6 +96,84 @@ public partial class DAGroupParameters: Parameters, _DAGroupParameters, ICloneab
 
     #endregion
 
+    #region Construction
+
+    /// <summary>
+    /// Initializes a new instance with default values.
+    /// </summary>
+    public DAGroupParameters()
+        : this(DefaultRequestedUpdateRate, DefaultPercentDeadband, DefaultLocale)
+    {
+    } // DAGroupParameters
+
+    /// <summary>
+    /// Initializes a new instance with the given requested update rate, and default values of the other members.
+    /// </summary>
+    /// <param name="requestedUpdateRate">The requested update rate, in milliseconds.</param>
+    public DAGroupParameters(int requestedUpdateRate)
+        : this(requestedUpdateRate, DefaultPercentDeadband, DefaultLocale)
+    {
+        Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidUpdateRate(requestedUpdateRate));
+    } // DAGroupParameters
+
+    /// <summary>
+    /// Initializes a new instance with the given requested update rate and percent deadband, and the default locale.
+    /// </summary>
+    /// <param name="requestedUpdateRate">The requested update rate, in milliseconds.</param>
+    /// <param name="percentDeadband">The percent change in an item value that will cause an update.</param>
+    public DAGroupParameters(int requestedUpdateRate, float percentDeadband)
+        : this(requestedUpdateRate, percentDeadband, DefaultLocale)
+    {
+        Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidUpdateRate(requestedUpdateRate));
+        Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidPercentDeadband(percentDeadband));
+    } // DAGroupParameters
+
+    /// <summary>
+    /// Initializes a new instance with the given values.
+    /// </summary>
+    /// <param name="requestedUpdateRate">The requested update rate, in milliseconds.</param>
+    /// <param name="percentDeadband">The percent change in an item value that will cause an update.</param>
+    /// <param name="locale">The language to be used by the server when returning values.</param>
+    [SuppressMessage("Microsoft.Interoperability", "CA1406:AvoidInt64ArgumentsForVB6Clients")]
+    public DAGroupParameters(int requestedUpdateRate, float percentDeadband, long locale)
+    {
+        Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidUpdateRate(requestedUpdateRate));
+        Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidPercentDeadband(percentDeadband));
+        Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidLocale(locale));
+
+        // Nothing can be subscribed yet, so the fields are set directly.
+        _requestedUpdateRate = requestedUpdateRate;
+        _percentDeadband = percentDeadband;
+        _locale = locale;
+    } // DAGroupParameters
+
+    /// <summary>
+    /// Initializes a new instance that is a copy of the given instance.
+    /// </summary>
+    /// <param name="groupParameters">The instance to copy.</param>
+    public DAGroupParameters([NotNull] DAGroupParameters groupParameters)
+        : base(groupParameters)
+    {
+        Contract.Requires<ArgumentNullException>(groupParameters != null);
+        groupParameters.CopyTo(this);
+    } // DAGroupParameters
+
+    /// <summary>
+    /// Initializes a new instance from serialized data.
+    /// </summary>
+    protected DAGroupParameters([NotNull] SerializationInfo info, StreamingContext context)
+        : base(info, context)
+    {
+        Contract.Requires<ArgumentNullException>(info != null);
+
+        // The keys must match those written in GetObjectData.
+        PercentDeadband = info.GetSingle("PercentDeadband");
+        RequestedUpdateRate = info.GetInt32("RequestedUpdateRate");
+        Locale = info.GetInt64("Locale");
+    } // DAGroupParameters
+
+    #endregion
+
     #region Public Methods
 
     /// <summary>
@@ -345,11 +423,11 @@ public partial class DAGroupParameters: Parameters, _DAGroupParameters, ICloneab
     /// The first invariant method.
     /// </summary>
     [ContractInvariantMethod]
-    protected override void __ObjectInvariant()
+    protected override void ObjectInvariant()
     {
         // This class adds no invariant of its own. The range checks sit in the property contracts.
-        base.__ObjectInvariant();
-    } // __ObjectInvariant
+        base.ObjectInvariant();
+    } // ObjectInvariant
 
     /// <summary>
     /// Determines whether the specified object is equal to the current object.

@@ -79,6 +79,112 @@ namespace BriviNex.EasyOpc.DataAccess
 		[NotNull]
 		private VarType _requestedDataType;
 
+		#region Construction
+		/// <summary>
+		/// Initializes a new instance that does not specify a valid item.
+		/// </summary>
+		public DAItemDescriptor()
+		{
+			_accessPath = DefaultAccessPath;
+			_requestedDataType = DefaultRequestedDataType;
+		}
+
+		/// <summary>
+		/// Initializes a new instance with the given Item Id.
+		/// </summary>
+		/// <param name="itemId">The OPC item identifier.</param>
+		public DAItemDescriptor(
+			[NotNull] string itemId
+			)
+			: this(itemId, DefaultRequestedDataType)
+		{
+			Contract.Requires<ArgumentNullException>(itemId != null, "itemId");
+		}
+
+		/// <summary>
+		/// Initializes a new instance with the given Item Id and requested data type.
+		/// </summary>
+		/// <param name="itemId">The OPC item identifier.</param>
+		/// <param name="dataType">The data type requested (use Empty for server's canonical data type).</param>
+		public DAItemDescriptor(
+			[NotNull] string itemId,
+			[NotNull] VarType dataType
+			)
+			: base(itemId)
+		{
+			Contract.Requires<ArgumentNullException>(itemId != null, "itemId");
+			Contract.Requires<ArgumentNullException>(dataType != null, "dataType");
+			Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidDataType(dataType), "dataType");
+
+			_accessPath = DefaultAccessPath;
+			// A new VarType is stored, as in the RequestedDataType setter.
+			_requestedDataType = new VarType(dataType);
+		}
+
+		/// <summary>
+		/// Initializes a new instance from the node part of the given node descriptor.
+		/// </summary>
+		/// <param name="nodeDescriptor">The node descriptor identifying the item.</param>
+		public DAItemDescriptor(
+			[NotNull] DANodeDescriptor nodeDescriptor
+			)
+			: base(nodeDescriptor)
+		{
+			Contract.Requires<ArgumentNullException>(nodeDescriptor != null, "nodeDescriptor");
+
+			_accessPath = DefaultAccessPath;
+			_requestedDataType = DefaultRequestedDataType;
+		}
+
+		/// <summary>
+		/// Initializes a new instance describing the item of the given leaf node element.
+		/// </summary>
+		/// <param name="nodeElement">The leaf element (that is, item).</param>
+		public DAItemDescriptor(
+			[NotNull] DANodeElement nodeElement
+			)
+			: base(nodeElement)
+		{
+			Contract.Requires<ArgumentNullException>(nodeElement != null, "nodeElement");
+			Contract.Requires<ArgumentException>(nodeElement.IsLeaf, Resource1.DAItemDescriptor_NodeElementIsNotleaf);
+
+			_accessPath = DefaultAccessPath;
+			_requestedDataType = DefaultRequestedDataType;
+		}
+
+		/// <summary>
+		/// Initializes a new instance that is a copy of the given instance.
+		/// </summary>
+		/// <param name="itemDescriptor">The instance to copy.</param>
+		public DAItemDescriptor(
+			[NotNull] DAItemDescriptor itemDescriptor
+			)
+			: base(itemDescriptor)
+		{
+			Contract.Requires<ArgumentNullException>(itemDescriptor != null, "itemDescriptor");
+
+			_accessPath = itemDescriptor.AccessPath;
+			_requestedDataType = new VarType(itemDescriptor.RequestedDataType);
+		}
+
+		/// <summary>
+		/// Constructor for use in deserialization.
+		/// </summary>
+		[SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+		protected DAItemDescriptor(
+			[NotNull] SerializationInfo info,
+			StreamingContext context
+			)
+			: base(info, context)
+		{
+			Contract.Requires<ArgumentNullException>(info != null, "info");
+
+			// The keys must match those written in GetObjectData.
+			_accessPath = info.GetString("AccessPath") ?? DefaultAccessPath;
+			_requestedDataType = (VarType) info.GetValue("RequestedDataType", typeof(VarType));
+		}
+		#endregion
+
 		/// <summary>
 		/// A new value representing an item descriptor that is not specifying a valid item.
 		/// </summary>

@@ -105,6 +105,15 @@ namespace BriviNex.EasyOpc.DataAccess
         }
 
         /// <summary>
+        /// Initializes a new instance describing the node of the given node element.
+        /// </summary>
+        public DANodeDescriptor([NotNull] DANodeElement nodeElement)
+            : base(nodeElement.NodePath, nodeElement.ItemId, nodeElement.BrowsePath)
+        {
+            Contract.Requires<ArgumentNullException>(nodeElement != null, "nodeElement");
+        }
+
+        /// <summary>
         /// Constructor for use in deserialization.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]

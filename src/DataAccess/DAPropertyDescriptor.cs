@@ -776,6 +776,107 @@ namespace BriviNex.EasyOpc.DataAccess
 
         #endregion
 
+        #region Construction
+
+        /// <summary>
+        /// Initializes a new instance that specifies no property (see <see cref="IsNull"/>).
+        /// </summary>
+        public DAPropertyDescriptor()
+            : this(new DAPropertyId(DefaultPropertyId), DefaultQualifiedName)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance with the given Property Id, and no qualified name.
+        /// </summary>
+        public DAPropertyDescriptor([NotNull] DAPropertyId propertyId)
+            : this(propertyId, DefaultQualifiedName)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance with the given Property Id, and no qualified name.
+        /// </summary>
+        public DAPropertyDescriptor(DAPropertyIds propertyIds)
+            : this(new DAPropertyId(propertyIds), DefaultQualifiedName)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance with the given numerical Property Id, and no qualified name.
+        /// </summary>
+        [SuppressMessage("Microsoft.Interoperability", "CA1406:AvoidInt64ArgumentsForVB6Clients")]
+        public DAPropertyDescriptor(long value)
+            : this(new DAPropertyId(value), DefaultQualifiedName)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance with the given qualified name (in string form), and no Property Id.
+        /// </summary>
+        public DAPropertyDescriptor([NotNull] string qualifiedNameString)
+            : this(new DAPropertyId(DAPropertyIds.Null), ParseQualifiedName(qualifiedNameString))
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance with the given qualified name, and no Property Id.
+        /// </summary>
+        public DAPropertyDescriptor([NotNull] XmlQualifiedName qualifiedName)
+            : this(new DAPropertyId(DAPropertyIds.Null), qualifiedName)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance with the given Property Id and qualified name (in string form).
+        /// </summary>
+        public DAPropertyDescriptor([NotNull] DAPropertyId propertyId, [NotNull] string qualifiedNameString)
+            : this(propertyId, ParseQualifiedName(qualifiedNameString))
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance identifying the property of the given property element.
+        /// </summary>
+        public DAPropertyDescriptor([NotNull] DAPropertyElement propertyElement)
+            : this(propertyElement.PropertyId, propertyElement.QualifiedName)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance that is a copy of the given instance.
+        /// </summary>
+        public DAPropertyDescriptor([NotNull] DAPropertyDescriptor propertyDescriptor)
+            : this(propertyDescriptor.PropertyId, propertyDescriptor.QualifiedName)
+        {
+        }
+
+        /// <summary>
+        /// Constructor for use in deserialization.
+        /// </summary>
+        [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
+        protected DAPropertyDescriptor([NotNull] SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            Requires.NotNull(info, "info");
+
+            // The keys must match those written in GetObjectData.
+            PropertyId = (DAPropertyId) info.GetValue("PropertyId", typeof(DAPropertyId));
+            QualifiedName = (XmlQualifiedName) info.GetValue("QualifiedName", typeof(XmlQualifiedName));
+        }
+
+        private DAPropertyDescriptor([NotNull] DAPropertyId propertyId, [NotNull] XmlQualifiedName qualifiedName)
+        {
+            Requires.NotNull(propertyId, "propertyId");
+            Requires.NotNull(qualifiedName, "qualifiedName");
+
+            // The PropertyId setter stores a copy of the given Property Id.
+            PropertyId = propertyId;
+            QualifiedName = qualifiedName;
+        }
+
+        #endregion
+
         #region _DAPropertyDescriptor explicit members
 
         // COM and ICloneable both route to the private Clone, which uses the copy constructor.

@@ -12,14 +12,12 @@ using System.Runtime.InteropServices;
 using System.Security;
 using JetBrains.Annotations;
 using BriviNex.BaseLib;
-using BriviNex.BaseLib.Design;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Extensions;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.BaseLib.Xml;
 using BriviNex.EasyOpc.DataAccess;
-using BriviNex.EasyOpc.Design.DataAccess;
 using Contracts = System.Diagnostics.Contracts;
 
 namespace BriviNex.EasyOpc.DataAccess
@@ -481,6 +479,33 @@ namespace BriviNex.EasyOpc.DataAccess
             }
         }
 
+        // private static methods
+
+        /// <summary>
+        /// Finds the standard name of the given property Id.
+        /// </summary>
+        private static bool FindStandardName([NotNull] DAPropertyId propertyId, out string standardName)
+        {
+            Contracts.Contract.Requires<ArgumentNullException>(propertyId != null, "propertyId");
+            return StandardNamedValues.TryGetName(propertyId.InternalValue, out standardName);
+        }
+
+        /// <summary>
+        /// Finds the standard property Id with the given name.
+        /// </summary>
+        private static bool FindStandardPropertyId([NotNull] string standardName, out DAPropertyId propertyId)
+        {
+            Contracts.Contract.Requires<ArgumentNullException>(standardName != null, "standardName");
+            object value;
+            if (StandardNamedValues.TryGetValue(standardName, out value))
+            {
+                propertyId = new DAPropertyId((DAPropertyIds) value);
+                return true;
+            }
+            propertyId = null;
+            return false;
+        }
+
         #endregion
 
         /// <summary>
@@ -511,6 +536,17 @@ namespace BriviNex.EasyOpc.DataAccess
         public DAPropertyId(Int64 numericalValue)
             : this((DAPropertyIds)numericalValue)
         {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of a <see cref="DAPropertyId"/> structure with the same value as the given instance.
+        /// </summary>
+        /// <param name="propertyId">The instance to copy.</param>
+        public DAPropertyId([NotNull] DAPropertyId propertyId)
+        {
+            Contracts.Contract.Requires<ArgumentNullException>(propertyId != null, "propertyId");
+            // Only the value is copied; the PropertyChanged subscribers stay with the original.
+            _internalValue = propertyId._internalValue;
         }
 
         private DAPropertyId(

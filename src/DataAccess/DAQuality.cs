@@ -18,13 +18,10 @@ namespace BriviNex.EasyOpc.DataAccess
 	using Annotations = BriviNex.BaseLib.Annotations;
 
 	using BriviNex.BaseLib;
-	using BriviNex.BaseLib.ComponentModel;
 	using BriviNex.BaseLib.Collections.Generic;
 	using BriviNex.BaseLib.Data;
 	using BriviNex.BaseLib.Diagnostics;
 	using BriviNex.BaseLib.Formatting;
-	using BriviNex.BaseLib.Interop;
-	using BriviNex.BaseLib.Resources;
 	using BriviNex.BaseLib.Testing;
 	using BriviNex.BaseLib.Utilities;
 	using BriviNex.BaseLib.Xml;
@@ -677,7 +674,7 @@ namespace BriviNex.EasyOpc.DataAccess
 		/// <summary>
 		/// Sets the QualityChoice and Substatus bit fields.
 		/// </summary>
-		/// <param name="qualityChoice">Quality choice 0 bad, 1 uncertain, 2 good.</param>
+		/// <param name="qualityChoice">Quality choice 0 bad, 1 uncertain, 3 good.</param>
 		/// <param name="subStatus">Sub status value (0-15).</param>
 		public void SetQualityAndSubStatus(
 			DAQualityChoice qualityChoice,
@@ -700,7 +697,7 @@ namespace BriviNex.EasyOpc.DataAccess
 			PropertyChangedEventHandler handler = this.PropertyChanged;
 			if (handler != null)
 			{
-				handler(this, new PropertyChangedEventArgs("QualityChoice"));
+				handler(this, new PropertyChangedEventArgs("QualityChoiceBitField"));
 				handler(this, new PropertyChangedEventArgs("StatusBitField"));
 			}
 		}
@@ -708,7 +705,7 @@ namespace BriviNex.EasyOpc.DataAccess
 		/// <summary>
 		/// Sets the QualityChoice bit field.
 		/// </summary>
-		/// <param name="qualityChoice">Quality choice 0 bad, 1 uncertain, 2 good.</param>
+		/// <param name="qualityChoice">Quality choice 0 bad, 1 uncertain, 3 good.</param>
 		public void SetQualityAndSubStatus(
 			DAQualityChoice qualityChoice
 			)
@@ -916,6 +913,31 @@ namespace BriviNex.EasyOpc.DataAccess
 
 				return result;
 			}
+		}
+
+		/// <summary>
+		/// Finds the standard name of the given quality.
+		/// </summary>
+		private static bool FindStandardName([NotNull] DAQuality quality, out string standardName)
+		{
+			Contract.Requires<ArgumentNullException>(quality != null, "quality");
+			return StandardNamedValues.TryGetName(quality.InternalValue, out standardName);
+		}
+
+		/// <summary>
+		/// Finds the standard quality with the given name.
+		/// </summary>
+		private static bool FindStandardQuality([NotNull] string standardName, out DAQuality quality)
+		{
+			Contract.Requires<ArgumentNullException>(standardName != null, "standardName");
+			object value;
+			if (StandardNamedValues.TryGetValue(standardName, out value))
+			{
+				quality = new DAQuality((DAQualities) value);
+				return true;
+			}
+			quality = null;
+			return false;
 		}
 		#endregion
 

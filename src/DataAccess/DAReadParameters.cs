@@ -65,6 +65,73 @@ namespace BriviNex.EasyOpc.DataAccess
         public const Int32 DefaultValueAge = 1000; // ms
         #endregion
 
+        #region Constructors
+        /// <summary>
+        ///   Initializes a new instance with the default data source and value age.
+        /// </summary>
+        public DAReadParameters()
+            : this(DefaultDataSource, DefaultValueAge)
+        {
+        }
+
+        /// <summary>
+        ///   Initializes a new instance with the given data source and the default value age.
+        /// </summary>
+        /// <param name="dataSource">The data source for OPC reads.</param>
+        public DAReadParameters(DADataSource dataSource)
+            : this(dataSource, DefaultValueAge)
+        {
+        }
+
+        /// <summary>
+        ///   Initializes a new instance with the default data source (by value age) and the given value age.
+        /// </summary>
+        /// <param name="valueAge">The age of value you would like to obtain (in milliseconds).</param>
+        public DAReadParameters(int valueAge)
+            : this(DefaultDataSource, valueAge)
+        {
+            Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidValueAge(valueAge), "valueAge");
+        }
+
+        /// <summary>
+        ///   Initializes a new instance with the given data source and value age.
+        /// </summary>
+        /// <param name="dataSource">The data source for OPC reads.</param>
+        /// <param name="valueAge">The age of value you would like to obtain (in milliseconds).</param>
+        public DAReadParameters(DADataSource dataSource, int valueAge)
+        {
+            Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidValueAge(valueAge), "valueAge");
+
+            // Nothing can be subscribed yet, so the fields are set directly.
+            _dataSource = dataSource;
+            _valueAge = valueAge;
+        }
+
+        /// <summary>
+        ///   Initializes a new instance that is a copy of the given instance.
+        /// </summary>
+        /// <param name="readParameters">The instance to copy.</param>
+        public DAReadParameters([NotNull] DAReadParameters readParameters)
+            : base(readParameters)
+        {
+            Contract.Requires<ArgumentNullException>(readParameters != null, "readParameters");
+            readParameters.CopyTo(this);
+        }
+
+        /// <summary>
+        ///   Initializes a new instance from serialized data.
+        /// </summary>
+        protected DAReadParameters([NotNull] SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            Contract.Requires<ArgumentNullException>(info != null, "info");
+
+            // The keys must match those written in GetObjectData.
+            DataSource = (DADataSource) info.GetValue("DataSource", typeof(DADataSource));
+            ValueAge = info.GetInt32("ValueAge");
+        }
+        #endregion
+
         #region Other
         /// <summary>
         ///   Provides a shortcut for <c>new BriviNex.EasyOpc.DataAccess.DAReadParameters(BriviNex.EasyOpc.DataAccess.DADataSource.Cache)</c>.

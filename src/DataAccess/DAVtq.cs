@@ -11,7 +11,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using JetBrains.Annotations;
 using BriviNex.BaseLib;
-using BriviNex.BaseLib.Linq;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.BaseLib.Xml;
 using BriviNex.BaseLib.Testing;
@@ -690,6 +689,72 @@ namespace BriviNex.EasyOpc.DataAccess
 
         #endregion
         #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance with a null value, the default timestamp and the default quality.
+        /// </summary>
+        public DAVtq()
+            : this(null, DefaultTimestamp, DefaultQuality)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance with the given value, timestamp and quality.
+        /// </summary>
+        /// <param name="value">The data value.</param>
+        /// <param name="timestamp">The timestamp, in UTC.</param>
+        /// <param name="quality">The quality.</param>
+        public DAVtq([CanBeNull] object value, DateTime timestamp, [NotNull] DAQuality quality)
+        {
+            Contract.Requires<ArgumentException>(DAUtilities.IsValidTime(timestamp), "timestamp");
+            Contract.Requires<ArgumentNullException>(quality != null, "quality");
+
+            // The invariant is checked once, after all three members are set.
+            _skipInvariant = true;
+            Value = value;
+            Timestamp = timestamp;
+            Quality = quality;
+            _skipInvariant = false;
+            __n0b645b34a53a190514324bd4();
+        }
+
+        /// <summary>
+        /// Initializes a new instance that is a copy of the given instance.
+        /// </summary>
+        /// <param name="vtq">The instance to copy.</param>
+        public DAVtq([NotNull] DAVtq vtq)
+        {
+            Contract.Requires<ArgumentNullException>(vtq != null, "vtq");
+
+            // The quality is a new object with the same code, so changing the copy's quality does
+            // not change the original. The value object itself is shared.
+            _skipInvariant = true;
+            Value = vtq.Value;
+            Timestamp = vtq.Timestamp;
+            Quality = new DAQuality(vtq.Quality.InternalValue);
+            _skipInvariant = false;
+            __n0b645b34a53a190514324bd4();
+        }
+
+        /// <summary>
+        /// Initializes a new instance from serialized data.
+        /// </summary>
+        /// <param name="info">The serialization information.</param>
+        /// <param name="context">The serialization streaming context.</param>
+        protected DAVtq([NotNull] SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            Contract.Requires<ArgumentNullException>(info != null, "info");
+
+            // The keys must match those written in GetObjectData.
+            _skipInvariant = true;
+            Value = info.GetValue("Value", typeof(object));
+            Timestamp = info.GetDateTime("Timestamp");
+            // GetObjectData stores the quality through its implicit conversion to int.
+            Quality = info.GetInt32("Quality");
+            _skipInvariant = false;
+            __n0b645b34a53a190514324bd4();
+        }
 
         /// <summary>
         /// Creates a new object that is a copy of the current instance.

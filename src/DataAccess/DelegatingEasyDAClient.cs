@@ -1,10 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using BriviNex.BaseLib.Annotations;
-using BriviNex.BaseLib.ComponentModel;
 using BriviNex.BaseLib.Testing;
 using BriviNex.EasyOpc.DataAccess.OperationModel;
-using BriviNex.EasyOpc.DataAccess.OperationState;
 using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using JetBrains.Annotations;
@@ -35,6 +33,15 @@ namespace BriviNex.EasyOpc.DataAccess
         private partial class DelegationRecord
         {
             #region Public members
+
+            /// <summary>
+            /// Creates a record of the caller's state and callback.
+            /// </summary>
+            public DelegationRecord([CanBeNull] object state, [NotNull] EasyDAItemChangedEventHandler callback)
+            {
+                State = state;
+                Callback = callback;
+            }
 
             /// <summary>
             /// An object passed from a client to the server when a subscription to OPC data change events is initiated,

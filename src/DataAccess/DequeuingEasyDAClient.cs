@@ -33,6 +33,19 @@ public class DequeuingEasyDAClient: DelegatingEasyDAClient, IEasyDAClientDequeui
 
     #endregion
 
+    #region Construction
+
+    /// <summary>
+    /// Creates a client with the default queue capacity request and polling timeout.
+    /// </summary>
+    public DequeuingEasyDAClient()
+    {
+        _itemChangedQueueCapacityRequest = DefaultItemChangedQueueCapacityRequest;
+        _itemChangedQueuePollingTimeout = DefaultItemChangedQueuePollingTimeout;
+    }
+
+    #endregion
+
     #region Private Methods
 
     /// <summary>

@@ -28,6 +28,20 @@ namespace BriviNex.EasyOpc.DataAccess
 
 		#endregion
 
+		#region Construction
+
+		/// <summary>
+		/// Creates a client that reports as supported only those technologies of its base client that are also
+		/// among <paramref name="enabledTechnologies"/>.
+		/// </summary>
+		/// <param name="enabledTechnologies">Technologies the client is enabled to use.</param>
+		public TechnologyRestrictingEasyDAClient(OpcTechnologies enabledTechnologies)
+		{
+			_enabledTechnologies = enabledTechnologies;
+		}
+
+		#endregion
+
 		#region Public Properties
 
 		#region Other Public Properties

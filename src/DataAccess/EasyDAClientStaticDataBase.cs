@@ -32,6 +32,15 @@ namespace BriviNex.EasyOpc.DataAccess
         private EasyDASharedParameters _sharedParameters;
 
         /// <summary>
+        /// Creates an instance with the default adaptable and shared parameters.
+        /// </summary>
+        public EasyDAClientStaticDataBase()
+        {
+            _adaptableParameters = EasyDAAdaptableParameters.Default;
+            _sharedParameters = EasyDASharedParameters.Default;
+        }
+
+        /// <summary>
         /// Gets or sets the set of OPC Data Access driver parameters
         /// that are adaptable for this instance.
         /// </summary>

@@ -46,7 +46,7 @@ namespace BriviNex.EasyOpc.DataAccess
         // ReSharper disable once InconsistentNaming
         [ContractInvariantMethod]
         // ReSharper disable once MemberCanBePrivate.Global
-        protected virtual void __ContractInvariant()
+        protected virtual void ObjectInvariant()
         {
             // While this flag is set, the invariant is not evaluated. Forwarding members set it
             // around their calls, so invariant checks triggered from inside them, including
@@ -66,6 +66,8 @@ namespace BriviNex.EasyOpc.DataAccess
                 }
             }
         }
+
+        protected virtual void __n0b645b34a53a190514324bd4() { }
 
         #endregion
 

@@ -56,6 +56,16 @@ public class HandleRemappingEasyDAClient : DelegatingEasyDAClient
     [NotNull]
     private readonly object _synchronize;
 
+    /// <summary>
+    /// Creates a client that issues its own item subscription handles.
+    /// </summary>
+    public HandleRemappingEasyDAClient()
+    {
+        _cookieManager = new CookieManager();
+        _handleDictionary = new Dictionary<int, int>();
+        _synchronize = new object();
+    }
+
 
     /// <summary>
     /// Returns enumeration of handle ranges that have been used as subscription handles.

@@ -16,8 +16,7 @@ namespace BriviNex.EasyOpc.DataAccess
     /// <summary>
     /// Extends the <see cref="IEasyDAClient"/> interface.
     /// </summary>
-    [ComVisible(false)]
-    public static class IEasyDAClientExtension
+    public static partial class IEasyDAClientExtension
         // ReSharper restore InconsistentNaming
     {
         // === API: SubscribeItem ===

@@ -87,6 +87,21 @@ namespace BriviNex.EasyOpc.DataAccess
         }
 
         /// <summary>
+        /// Creates a client that checks the licence on every call and forwards the call to <paramref name="instance"/>.
+        /// </summary>
+        /// <param name="instance">The wrapped object.</param>
+        /// <param name="namedCaller">The caller whose name is licensed.</param>
+        public LicensingEasyDAClient([NotNull] IEasyDAClient instance, [NotNull] INamedCaller namedCaller)
+        {
+            Contract.Requires<ArgumentNullException>(instance != null);
+            Contract.Requires<ArgumentNullException>(namedCaller != null);
+
+            Instance = instance;
+            NamedCaller = namedCaller;
+            BaseClient = instance;
+        }
+
+        /// <summary>
         /// Instance of the wrapped object.
         /// </summary>
         [NotNull]

@@ -59,6 +59,20 @@ namespace BriviNex.EasyOpc.DataAccess
         ///
         public const int DefaultPullErrorSpinDelay = 5000;
 
+        /// <summary>
+        /// Creates a client that wraps <paramref name="baseClient"/>.
+        /// </summary>
+        /// <param name="baseClient">The wrapped client.</param>
+        public ResilientEasyDAClient([NotNull] IEasyDAClient baseClient)
+        {
+            Contract.Requires<ArgumentNullException>(baseClient != null, "baseClient");
+
+            BaseClient = baseClient;
+            _instanceParameters = EasyDAInstanceParameters.Default;
+            _isolatedParameters = EasyDAAdaptableParameters.Default;
+            Construct();
+        }
+
 
         [NotNull]
         private EasyDAInstanceParameters _clientInstanceParameters;
@@ -728,6 +742,27 @@ namespace BriviNex.EasyOpc.DataAccess
             return result;
         }
 
+
+        [CanBeNull]
+        private Exception PerformMultiple<TArguments, TResult>([NotNull] TArguments[] argumentsArray,
+            [NotNull] Func<TArguments[], TResult[]> performMultipleFunc, [CanBeNull] out TResult[] resultArray)
+        {
+            // A transport failure is returned instead of thrown, so the caller can turn it into error results.
+            try
+            {
+                lock (_serializeBase)
+                {
+                    SetBaseSettings();
+                    resultArray = performMultipleFunc(argumentsArray);
+                }
+                return null;
+            }
+            catch (ProcedureCallException procedureCallException)
+            {
+                resultArray = null;
+                return CreateOpcException(procedureCallException);
+            }
+        }
 
         [CanBeNull]
         private TResult Pull<TResult>(int millisecondsTimeout, [NotNull] Func<TResult> performFunc)

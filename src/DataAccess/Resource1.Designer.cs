@@ -107,5 +107,45 @@ namespace BriviNex.EasyOpc.DataAccess
                 return ResourceManager.GetString("ResilientEasyDAClient_CreateOpcException_ProcedureCallException", resourceCulture);
             }
         }
+
+        internal static string DAItemMapping_SetResult_DAVtqResult_LinkingTarget_Null
+        {
+            get
+            {
+                return ResourceManager.GetString("DAItemMapping_SetResult_DAVtqResult_LinkingTarget_Null", resourceCulture);
+            }
+        }
+
+        internal static string DAItemMapping_SetResult_OperationResult_LinkingTarget_Null
+        {
+            get
+            {
+                return ResourceManager.GetString("DAItemMapping_SetResult_OperationResult_LinkingTarget_Null", resourceCulture);
+            }
+        }
+
+        internal static string DAMappingContext_ExpandNodeTemplate_Errors
+        {
+            get
+            {
+                return ResourceManager.GetString("DAMappingContext_ExpandNodeTemplate_Errors", resourceCulture);
+            }
+        }
+
+        internal static string DAPropertyMapping_SetResult_ValueResult_LinkingTarget_Null
+        {
+            get
+            {
+                return ResourceManager.GetString("DAPropertyMapping_SetResult_ValueResult_LinkingTarget_Null", resourceCulture);
+            }
+        }
+
+        internal static string DAVtq_CheckValue_IncompatibleType
+        {
+            get
+            {
+                return ResourceManager.GetString("DAVtq_CheckValue_IncompatibleType", resourceCulture);
+            }
+        }
     }
 }

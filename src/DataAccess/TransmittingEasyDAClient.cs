@@ -15,7 +15,6 @@ using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Threading.Utilities;
 
 using BriviNex.EasyOpc.DataAccess.OperationModel;
-using BriviNex.EasyOpc.DataAccess.OperationModel.Internal;
 
 
 namespace BriviNex.EasyOpc.DataAccess

@@ -703,7 +703,7 @@ namespace BriviNex.EasyOpc.Engine
         }
 
         [ContractInvariantMethod]
-        private void ObjectInvariant()
+        protected override void ObjectInvariant()
         {
             Contract.Invariant(_clientReconnectDelay >= 0);
             // These invariants repeat the setter preconditions, so a field written without its

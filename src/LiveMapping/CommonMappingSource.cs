@@ -34,6 +34,14 @@ namespace BriviNex.EasyOpc.LiveMapping
 	[SuppressMessage("ReSharper", "AutoPropertyCanBeMadeGetOnly.Local")]
 	public abstract class CommonMappingSource : AbstractMappingSource
 	{
+		/// <summary>
+		/// Creates a source bound to the given server.
+		/// </summary>
+		protected CommonMappingSource([NotNull] ServerDescriptor serverDescriptor)
+		{
+			ServerDescriptor = serverDescriptor;
+		}
+
 		#region Public Operators
 
 		/// <summary>
@@ -135,9 +143,9 @@ namespace BriviNex.EasyOpc.LiveMapping
 #pragma warning disable 169
 
 		[ContractInvariantMethod]
-		protected override void _ContractInvariants()
+		protected override void ObjectInvariant()
 		{
-			base._ContractInvariants();
+			base.ObjectInvariant();
 			Contract.Invariant(this.serverDescriptor != null);
 		}
 

@@ -21,6 +21,13 @@ namespace BriviNex.EasyOpc.LiveMapping
 	[ComVisible(false)]
 	public abstract class CommonMemberMappingDefinition : AbstractMemberMappingDefinition
 	{
+		/// <summary>
+		/// Creates the definition of the member with the given name.
+		/// </summary>
+		protected CommonMemberMappingDefinition([NotNull] string name) : base(name)
+		{
+		}
+
 		#region Public Properties
 
 		[CanBeNull]
@@ -37,7 +44,7 @@ namespace BriviNex.EasyOpc.LiveMapping
 				this.serverAttribute = value;
 				// Re-runs the invariants after every assignment; null is allowed here because no
 				// server attribute is required.
-				this._ContractInvariants();
+				this.ObjectInvariant();
 			}
 		}
 		#endregion
@@ -71,9 +78,9 @@ namespace BriviNex.EasyOpc.LiveMapping
 #pragma warning disable 169
 
 		[ContractInvariantMethod]
-		protected override void _ContractInvariants()
+		protected override void ObjectInvariant()
 		{
-			base._ContractInvariants();
+			base.ObjectInvariant();
 		}
 
 #pragma warning restore 169

@@ -55,14 +55,11 @@ namespace BriviNex.EasyOpc.LiveMapping
 		#region Constructors
 
 		/// <summary>
-		/// Sets every property to its declared default constant, so a bare [Server] on a member
-		/// starts from these values.
+		/// Leaves every property null: the mapping context takes either the UrlString alone, or the
+		/// ServerClass with an optional MachineName, from what the attribute usage sets.
 		/// </summary>
 		public ServerAttribute()
 		{
-			this.MachineName = DefaultMachineName;
-			this.ServerClass = DefaultServerClass;
-			this.UrlString = DefaultUrlString;
 		}
 
 		#endregion
@@ -70,8 +67,7 @@ namespace BriviNex.EasyOpc.LiveMapping
 		#region Public Properties
 
 		/// <summary>
-		/// A nullable setting; the constructor never leaves it null, but assigning null later is
-		/// allowed.
+		/// A nullable setting; null unless the attribute usage sets it.
 		/// </summary>
 		[CanBeNull]
 		public string MachineName { get; set; }

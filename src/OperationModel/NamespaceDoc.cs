@@ -61,6 +61,11 @@ namespace BriviNex.EasyOpc.OperationModel
 		{
 			get { return ResourceManager.GetString("opcOperationFailureFormat", resourceCulture); }
 		}
+
+		internal static string ExceptionMessage_UnknownEventCategoryId
+		{
+			get { return ResourceManager.GetString("ExceptionMessage_UnknownEventCategoryId", resourceCulture); }
+		}
 	}
 	#endregion
 }

@@ -13,7 +13,6 @@ using BriviNex.BaseLib;
 using BriviNex.BaseLib.Annotations;
 using BriviNex.BaseLib.Collections.Generic;
 using BriviNex.BaseLib.Collections.Generic.Extensions;
-using BriviNex.BaseLib.ComponentModel.Design;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Facets;
 using BriviNex.BaseLib.Runtime.Serialization;

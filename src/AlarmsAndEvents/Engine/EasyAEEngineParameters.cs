@@ -13,7 +13,6 @@ using BriviNex.BaseLib;
 using BriviNex.BaseLib.Annotations;
 using BriviNex.BaseLib.Diagnostics;
 using BriviNex.BaseLib.Diagnostics.Contracts;
-using BriviNex.BaseLib.Serialization;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Threading;
 using BriviNex.BaseLib.Threading.Utilities;

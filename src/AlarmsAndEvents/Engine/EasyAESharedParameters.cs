@@ -472,9 +472,9 @@ public partial class EasyAESharedParameters : Parameters, _EasyAESharedParameter
     /// Invariant check.
     /// </summary>
     [ContractInvariantMethod]
-    protected override void __ObjectInvariant()
+    protected override void ObjectInvariant()
     {
-        base.__ObjectInvariant();
+        base.ObjectInvariant();
 
         // Every setter rejects null, so these hold after construction. The HasX helpers exist only
         // for the point before the first assignment.

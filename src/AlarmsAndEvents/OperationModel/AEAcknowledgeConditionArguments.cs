@@ -148,7 +148,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
                 // Every setter checks the invariant immediately after it assigns, unless
                 // _suppressInvariant is set. A batch of changes can raise the flag to defer the
                 // check until the batch is finished.
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -172,7 +172,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
                     throw new ArgumentNullException(nameof(value));
 
                 _sourceDescriptor = value;
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -197,7 +197,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
                     throw new ArgumentNullException(nameof(value));
 
                 _conditionName = value;
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -229,7 +229,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
                 Contract.Requires<ArgumentException>(AEUtilities.IsValidTime(value), "IsValidTime(time)");
 
                 _activeTime = value;
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -272,7 +272,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
                 // ActiveTime shows the UTC time, not the local time that was passed in.
                 ActiveTime = value.ToUniversalTime();
                 _suppressInvariant = isSet;
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -294,7 +294,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
                 // Any long is accepted, including zero and negative values, so the only invariant
                 // check that can matter here is one on the other fields.
                 _cookie = value;
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -319,7 +319,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
                     throw new ArgumentNullException(nameof(value));
 
                 _acknowledgerId = value;
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -344,7 +344,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
                     throw new ArgumentNullException(nameof(value));
 
                 _comment = value;
-                ContractInvariantMethod();
+                ObjectInvariant();
             }
         }
 
@@ -409,7 +409,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
             info.AddValue("AcknowledgerId", (object)AcknowledgerId);
             info.AddValue("Comment", (object)Comment);
             _suppressInvariant = isSet;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
 
         [SuppressMessage("Microsoft.Design", "CA1011:ConsiderPassingBaseTypesAsParameters")]
@@ -528,7 +528,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
         }
 
         [ContractInvariantMethod]
-        protected override void ContractInvariantMethod()
+        protected override void ObjectInvariant()
         {
             // The invariant is checked only while no caller has suppressed it. The flag is raised
             // during the checks so that any code they reach that calls back into this method

@@ -12,7 +12,6 @@ using JetBrains.Annotations;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Annotations;
 using BriviNex.BaseLib.ComInterop;
-using BriviNex.BaseLib.ComponentModel;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.OperationModel;
 using BriviNex.BaseLib.Testing;

@@ -47,13 +47,13 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
               "OperationModel.EasyAENotificationEventArgsInstances, BriviNex.EasyOpcClassicFactory, " +
               "Version=5.40.315.1, Culture=neutral, PublicKeyToken=6faddca41dacb409")]
     [MembersFrom(typeof (_OperationEventArgs))]
-    public class EasyAENotificationEventArgs : OperationEventArgs, _EasyAENotificationEventArgs, ICloneable
+    public partial class EasyAENotificationEventArgs : OperationEventArgs, _EasyAENotificationEventArgs, ICloneable
     {
         /// <summary>
-        /// Protected class constructor for use by derived classes.
+        /// Copy constructor.
         /// </summary>
         /// <param name="source">The source object.</param>
-        protected EasyAENotificationEventArgs([NotNull] EasyAENotificationEventArgs source)
+        public EasyAENotificationEventArgs([NotNull] EasyAENotificationEventArgs source)
             : base(source)
         {
             {BriviNex.BaseLib.Diagnostics.Contracts.NoContract.RequiresNotNull(source, "source"); }

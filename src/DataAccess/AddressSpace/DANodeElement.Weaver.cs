@@ -72,6 +72,16 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
         }
 
         /// <summary>
+        /// Copy constructor.
+        /// </summary>
+        public DANodeElement([NotNull] DANodeElement nodeElement)
+            : base(nodeElement.Name, nodeElement.BrowsePath, nodeElement.NodePath, nodeElement.NodeId,
+                nodeElement.IsBranch, nodeElement.IsLeaf, nodeElement.HasChildren)
+        {
+            Contract.Requires<ArgumentNullException>(nodeElement != null, "nodeElement");
+        }
+
+        /// <summary>
         /// Deserialization constructor.
         /// </summary>
         private DANodeElement([NotNull] SerializationInfo info, StreamingContext context)

@@ -16,6 +16,24 @@ public sealed partial class DAPropertyElement
 #pragma warning disable 626,1591,419
 #pragma warning restore 626,1591,419
 
+/// <summary>Initializes a new instance of the <see cref="DAPropertyElement" /> class with default values.</summary>
+public DAPropertyElement()
+    : this(DefaultPropertyId, DefaultQualifiedName, DefaultDataType, DefaultDescription, DefaultItemId, DefaultItemPath)
+{
+}
+
+/// <summary>Initializes a new instance of the <see cref="DAPropertyElement" /> class that is a copy of the given instance.</summary>
+public DAPropertyElement([NotNull] DAPropertyElement propertyElement)
+    : this(new DAPropertyId(propertyElement.PropertyId), propertyElement.QualifiedName,
+        new VarType(propertyElement.DataType), propertyElement.Description, propertyElement.ItemId,
+        propertyElement.ItemPath)
+{
+    // The property id and the data type are copied, so the new element shares no changeable
+    // object with the original.
+    Contract.Requires<ArgumentNullException>(
+        ((object)propertyElement != null), "propertyElement");
+}
+
 /// <summary>Initializes a new instance of the <see cref="DAPropertyElement" /> class.</summary>
 public DAPropertyElement([NotNull] DAPropertyId propertyId,
     [NotNull] XmlQualifiedName qualifiedName, [NotNull] BriviNex.BaseLib.ComInterop.VarType dataType,

@@ -48,7 +48,7 @@ public override void GetObjectData([NotNull] SerializationInfo info, StreamingCo
     info.AddValue("Description", Description);
     info.AddValue("ItemId", ItemId);
     info.AddValue("ItemPath", ItemPath);
-    info.AddValue("PropertyId", PropertyId);
+    info.AddValue("PropertyId", (object)PropertyId);
     info.AddValue("QualifiedName", QualifiedName);
 
     #region Restore the initialization flag

@@ -24,7 +24,7 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
     [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible")]
     [global::System.Diagnostics.CodeAnalysis.SuppressMessage("BriviNex.VSI", "CX5202:DescriptionTextMeetsStandard", MessageId = "CheckSpelling_DAPropertyElement")]
     [global::System.Diagnostics.CodeAnalysis.SuppressMessage("BriviNex.VSI", "CX5211:DesignableTypeBaseDesignable")]
-    public class DAPropertyElementCollection : global::System.Collections.ObjectModel.KeyedCollection<global::BriviNex.EasyOpc.DataAccess.AddressSpace.DAPropertyDescriptor, global::BriviNex.EasyOpc.DataAccess.AddressSpace.DAPropertyElement>, global::BriviNex.EasyOpc.DataAccess.AddressSpace._DAPropertyElementCollection, global::System.Xml.Serialization.IXmlSerializable
+    public class DAPropertyElementCollection : global::System.Collections.ObjectModel.KeyedCollection<global::BriviNex.EasyOpc.DataAccess.DAPropertyDescriptor, global::BriviNex.EasyOpc.DataAccess.AddressSpace.DAPropertyElement>, global::BriviNex.EasyOpc.DataAccess.AddressSpace._DAPropertyElementCollection, global::System.Xml.Serialization.IXmlSerializable
     {
         #region Constructors and destructors
         /// <summary>
@@ -175,7 +175,7 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
         [global::System.ComponentModel.Description("A collection of property descriptors that are keys to the condition elements in the dictionary.")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("BriviNex.VSI", "CX5203:PublicPropertiesDesignable")]
         [global::System.Xml.Serialization.XmlIgnore()]
-        public global::System.Collections.Generic.ICollection<global::BriviNex.EasyOpc.DataAccess.AddressSpace.DAPropertyDescriptor> Keys { get { if (this.Dictionary != null) { return this.Dictionary.Keys; } return null; } }
+        public global::System.Collections.Generic.ICollection<global::BriviNex.EasyOpc.DataAccess.DAPropertyDescriptor> Keys { get { if (this.Dictionary != null) { return this.Dictionary.Keys; } return null; } }
         #endregion
         #region Object overrides
         /// <summary>
@@ -268,7 +268,7 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
         /// <param name = "item">
         /// The element from which to extract the key.
         /// </param>
-        [return: global::JetBrains.Annotations.NotNull()]
+        [global::JetBrains.Annotations.NotNull()]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "0")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("BriviNex.Contracts", "CX5100:ArgumentNotNullRequires")]
         protected override DAPropertyDescriptor GetKeyForItem([global::JetBrains.Annotations.NotNull()] DAPropertyElement item)

@@ -437,7 +437,7 @@ public partial class DAClientMode: BriviNex.BaseLib.Parameters, _DAClientMode, I
 
     #region Private Methods
 
-    [return: NotNull]
+    [NotNull]
     private DAClientMode Clone()
     {
         Contract.Ensures(Contract.Result<DAClientMode>() != null);

@@ -40,7 +40,7 @@ namespace BriviNex.EasyOpc.DataAccess.Engine
     [KnownType(typeof(EasyDAClientUpdateRates))]
     [KnownType(typeof(EasyDAClientTimeouts))]
     [KnownType(typeof(EasyDAClientHoldPeriods))]
-    public class EasyDAInstanceParameters : Parameters, _EasyDAInstanceParameters, ICloneable, INotifyPropertyChanged
+    public partial class EasyDAInstanceParameters : Parameters, _EasyDAInstanceParameters, ICloneable, INotifyPropertyChanged
     {
         /// <summary>
         /// Assign these through the properties so that the change subscription always follows the

@@ -18,7 +18,6 @@ using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.BaseLib.Xml;
-using BriviNex.BaseLib.Xml.Contracts;
 using BriviNex.EasyOpc.Engine;
 
 #pragma warning disable 1591

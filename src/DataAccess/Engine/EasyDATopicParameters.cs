@@ -1075,10 +1075,10 @@ namespace BriviNex.EasyOpc.DataAccess.Engine
         /// invariants hold as long as fields are written only through the setters.
         /// </summary>
         [ContractInvariantMethod]
-        protected override void _Invariant()
+        protected override void ObjectInvariant()
         {
             // Call base method
-            base._Invariant();
+            base.ObjectInvariant();
 
             Contract.Invariant(TimeoutUtilities.IsValidTimeout(_abandonIntervalMinimum));
             Contract.Invariant(_abandonRateMultiplier >= 1.0f);

@@ -5,7 +5,6 @@ using BriviNex.BaseLib.Collections.Generic;
 using BriviNex.BaseLib.Collections.Generic.Extensions;
 using BriviNex.BaseLib.Formatting;
 using BriviNex.BaseLib.Utilities;
-using BriviNex.EasyOpc.Formatting;
 
 namespace BriviNex.EasyOpc.DataAccess.Formatting
 {

@@ -25,6 +25,31 @@ namespace BriviNex.EasyOpc.DataAccess.Generic
 public partial class DAVtq<T> : DAVtq
 {
     /// <summary>
+    /// Initializes a new instance with a null value, the default timestamp and the default quality.
+    /// </summary>
+    public DAVtq()
+    {
+    }
+
+    /// <summary>
+    /// Initializes a new instance from a non-generic <see cref="DAVtq"/>.
+    /// </summary>
+    /// <param name="vtq">The non-generic <see cref="DAVtq"/> to copy. Its value must be null or a <typeparamref name="T"/>.</param>
+    public DAVtq([NotNull] DAVtq vtq)
+        : base(vtq)
+    {
+        // The base constructor assigns Value through CheckValue, which rejects a value that is not a T.
+    }
+
+    /// <summary>
+    /// Initializes a new instance from serialized data.
+    /// </summary>
+    protected DAVtq([NotNull] System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        : base(info, context)
+    {
+    }
+
+    /// <summary>
     /// Gets the null instance, i.e. a VTQ with no value, no timestamp and no quality.
     /// </summary>
 

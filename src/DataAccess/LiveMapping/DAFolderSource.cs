@@ -14,6 +14,14 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
 public abstract class DAFolderSource : DAMappingSource
 {
     /// <summary>
+    /// Creates a source for the given node of the given server.
+    /// </summary>
+    protected DAFolderSource([NotNull] ServerDescriptor serverDescriptor, [NotNull] DANodeDescriptor nodeDescriptor)
+        : base(serverDescriptor, nodeDescriptor)
+    {
+    }
+
+    /// <summary>
     /// List of all OPC DA folder mappings that are associated with this (internal) source.
     /// </summary>
     [NotNull]
@@ -31,9 +39,9 @@ public abstract class DAFolderSource : DAMappingSource
     }
 
     [ContractInvariantMethod]
-    protected override void ContractInvariantMethod()
+    protected override void ObjectInvariant()
     {
-        base.ContractInvariantMethod();
+        base.ObjectInvariant();
     }
 
 }

@@ -36,6 +36,15 @@ public abstract class DAItemMapping : AbstractMapping
 
     private DAItemMappingKind kind;
 
+    /// <summary>
+    /// Creates a mapping of the given kind for an item of the given type.
+    /// </summary>
+    protected DAItemMapping([NotNull] Type itemType, DAItemMappingKind kind)
+    {
+        ItemType = itemType;
+        Kind = kind;
+    }
+
 
     /// <summary>
     /// Gets the type of OPC item.

@@ -14,6 +14,14 @@ namespace BriviNex.EasyOpc.DataAccess.LiveMapping
 public abstract class DAItemSource : DAMappingSource
 {
     /// <summary>
+    /// Creates a source for the given node of the given server.
+    /// </summary>
+    protected DAItemSource([NotNull] ServerDescriptor serverDescriptor, [NotNull] DANodeDescriptor nodeDescriptor)
+        : base(serverDescriptor, nodeDescriptor)
+    {
+    }
+
+    /// <summary>
     /// List of all OPC DA item mappings that are associated with this (internal) source.
     /// </summary>
     [NotNull]
@@ -31,9 +39,9 @@ public abstract class DAItemSource : DAMappingSource
     }
 
     [ContractInvariantMethod]
-    protected override void ContractInvariantMethod()
+    protected override void ObjectInvariant()
     {
-        base.ContractInvariantMethod();
+        base.ObjectInvariant();
     }
 
 }

@@ -19,6 +19,15 @@ public abstract class DAMappingSource : CommonMappingSource
     private DANodeDescriptor _nodeDescriptor;
 
     /// <summary>
+    /// Creates a source for the given node of the given server.
+    /// </summary>
+    protected DAMappingSource([NotNull] ServerDescriptor serverDescriptor, [NotNull] DANodeDescriptor nodeDescriptor)
+        : base(serverDescriptor)
+    {
+        NodeDescriptor = nodeDescriptor;
+    }
+
+    /// <summary>
     /// The descriptor of the OPC node involved in the operation.
     /// </summary>
     [Description("The descriptor of the OPC node involved in the operation.")]
@@ -100,9 +109,9 @@ public abstract class DAMappingSource : CommonMappingSource
     }
 
     [ContractInvariantMethod]
-    protected override void ContractInvariantMethod()
+    protected override void ObjectInvariant()
     {
-        base.ContractInvariantMethod();
+        base.ObjectInvariant();
         Contract.Invariant(_nodeDescriptor != null);
     }
 

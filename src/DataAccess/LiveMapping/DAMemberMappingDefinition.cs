@@ -65,7 +65,7 @@ public sealed class DAMemberMappingDefinition : CommonMemberMappingDefinition
         {
             // Null is accepted; it means the member carries no such attribute.
             _folderAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -89,7 +89,7 @@ public sealed class DAMemberMappingDefinition : CommonMemberMappingDefinition
         set
         {
             _memberAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -113,7 +113,7 @@ public sealed class DAMemberMappingDefinition : CommonMemberMappingDefinition
         set
         {
             _nodeAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -137,7 +137,7 @@ public sealed class DAMemberMappingDefinition : CommonMemberMappingDefinition
         set
         {
             _itemAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -161,7 +161,7 @@ public sealed class DAMemberMappingDefinition : CommonMemberMappingDefinition
         set
         {
             _subscriptionAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -186,7 +186,7 @@ public sealed class DAMemberMappingDefinition : CommonMemberMappingDefinition
         set
         {
             _propertyAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -211,7 +211,7 @@ public sealed class DAMemberMappingDefinition : CommonMemberMappingDefinition
         set
         {
             _readAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -268,7 +268,7 @@ public sealed class DAMemberMappingDefinition : CommonMemberMappingDefinition
         }
 
         // Checks the invariants before returning, although this method changes no state.
-        ContractInvariantMethod();
+        ObjectInvariant();
         return result;
     }
 
@@ -276,9 +276,9 @@ public sealed class DAMemberMappingDefinition : CommonMemberMappingDefinition
     /// Adds no conditions of its own and only chains to the base invariants.
     /// </summary>
     [ContractInvariantMethod]
-    protected override void ContractInvariantMethod()
+    protected override void ObjectInvariant()
     {
-        base.ContractInvariantMethod();
+        base.ObjectInvariant();
     }
 
 }

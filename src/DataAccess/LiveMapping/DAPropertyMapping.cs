@@ -34,6 +34,15 @@ public abstract class DAPropertyMapping : AbstractMapping
 
     private Type propertyType;
 
+    /// <summary>
+    /// Creates a mapping of the given kind for a property of the given type.
+    /// </summary>
+    protected DAPropertyMapping([NotNull] Type propertyType, DAPropertyMappingKind kind)
+    {
+        PropertyType = propertyType;
+        Kind = kind;
+    }
+
 
     /// <summary>
     /// Gets the kind of property mapping.

@@ -29,6 +29,16 @@ public abstract class DAPropertySource : DAMappingSource
     private DAPropertyDescriptor propertyDescriptor;
 
     /// <summary>
+    /// Creates a source for the given property of the given node of the given server.
+    /// </summary>
+    protected DAPropertySource([NotNull] ServerDescriptor serverDescriptor, [NotNull] DANodeDescriptor nodeDescriptor,
+        [NotNull] DAPropertyDescriptor propertyDescriptor)
+        : base(serverDescriptor, nodeDescriptor)
+    {
+        PropertyDescriptor = propertyDescriptor;
+    }
+
+    /// <summary>
     /// Equality operator.
     /// </summary>
     /// <param name="left">The expression on the left side of the operator.</param>

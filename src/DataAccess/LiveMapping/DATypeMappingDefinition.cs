@@ -46,7 +46,7 @@ public sealed class DATypeMappingDefinition : AbstractTypeMappingDefinition
         set
         {
             _defaultItemIdTemplateAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -72,7 +72,7 @@ public sealed class DATypeMappingDefinition : AbstractTypeMappingDefinition
         set
         {
             _defaultReadAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -97,7 +97,7 @@ public sealed class DATypeMappingDefinition : AbstractTypeMappingDefinition
         set
         {
             _defaultSubscriptionAttribute = value;
-            ContractInvariantMethod();
+            ObjectInvariant();
         }
     }
 
@@ -146,7 +146,7 @@ public sealed class DATypeMappingDefinition : AbstractTypeMappingDefinition
             result = false;
         }
 
-        ContractInvariantMethod();
+        ObjectInvariant();
         return result;
     }
 
@@ -162,9 +162,9 @@ public sealed class DATypeMappingDefinition : AbstractTypeMappingDefinition
     }
 
     [ContractInvariantMethod]
-    protected override void ContractInvariantMethod()
+    protected override void ObjectInvariant()
     {
-        base.ContractInvariantMethod();
+        base.ObjectInvariant();
     }
 
 }

@@ -20,12 +20,9 @@ using BriviNex.BaseLib.Annotations;
 using BriviNex.BaseLib.ComInterop;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.OperationModel;
-using BriviNex.BaseLib.Pipeline;
 using BriviNex.BaseLib.Reflection;
 using BriviNex.BaseLib.Runtime;
-using BriviNex.BaseLib.Serialization;
 using BriviNex.BaseLib.Testing;
-using BriviNex.BaseLib.ThreadWorker;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.BaseLib.Xml;
 

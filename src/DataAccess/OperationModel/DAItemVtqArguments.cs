@@ -13,7 +13,6 @@ using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.BaseLib.Xml;
-using BriviNex.EasyOpc.DataAccess.Internal;
 
 namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {

@@ -15,7 +15,6 @@ using BriviNex.BaseLib.OperationModel;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
 using BriviNex.BaseLib.Xml;
-using BriviNex.EasyOpc.DataAccess.Internal;
 
 namespace BriviNex.EasyOpc.DataAccess.OperationModel
 {

@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using System.Security;
 using System.Xml;
 using BriviNex.BaseLib.Annotations;
-using BriviNex.BaseLib.ComponentModel;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
@@ -303,9 +302,9 @@ namespace BriviNex.EasyOpc.DataAccess.OperationModel
         }
 
         [ContractInvariantMethod]
-        protected override void _ObjectInvariant()
+        protected override void ObjectInvariant()
         {
-            base._ObjectInvariant();
+            base.ObjectInvariant();
             // Setting the flag before checking means a member that is called during the check does
             // not run the invariant again.
             if (!_isGettingObjectData)
@@ -327,5 +326,9 @@ namespace BriviNex.EasyOpc.DataAccess.OperationModel
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         [NotNull]
         private DAReadParameters _readParameters;
+
+        // Set while the object data is being written or the invariant is being evaluated.
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        private bool _isGettingObjectData;
     }
 }

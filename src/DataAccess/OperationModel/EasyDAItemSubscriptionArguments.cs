@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Xml.Serialization;
 using BriviNex.BaseLib.Annotations;
-using BriviNex.BaseLib.ComponentModel;
 using BriviNex.BaseLib.Diagnostics.Contracts;
 using BriviNex.BaseLib.Testing;
 using BriviNex.BaseLib.Utilities;
@@ -241,11 +240,11 @@ namespace BriviNex.EasyOpc.DataAccess.OperationModel
         }
 
         [ContractInvariantMethod]
-        protected override void _ObjectInvariant()
+        protected override void ObjectInvariant()
         {
             // The try block is empty because this class adds no conditions of its own. The base
             // invariant still runs first.
-            base._ObjectInvariant();
+            base.ObjectInvariant();
             if (!_isGettingObjectData)
             {
                 _isGettingObjectData = true;

@@ -1,0 +1,18 @@
+using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.InteropServices;
+
+namespace BriviNex.BaseLib
+{
+    /// <summary>
+    /// COM-visible member template of <see cref="ObjectDescriptor"/>. It declares no members of its own; COM
+    /// interfaces of the derived classes name it in their members-from list and declare the members they expose.
+    /// </summary>
+    [ComVisible(true)]
+    [SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores")]
+    [SuppressMessage("Microsoft.Naming", "CA1715:IdentifiersShouldHaveCorrectPrefix", MessageId = "I")]
+    [Description("Contains information necessary to identify and connect to an object.")]
+    public interface _ObjectDescriptor : _Info
+    {
+    }
+}

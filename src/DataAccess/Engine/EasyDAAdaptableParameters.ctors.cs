@@ -1,0 +1,43 @@
+using System;
+using System.Diagnostics.Contracts;
+using System.Runtime.Serialization;
+
+using JetBrains.Annotations;
+
+namespace BriviNex.EasyOpc.DataAccess.Engine
+{
+public partial class EasyDAAdaptableParameters
+{
+    #region Constructors
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="EasyDAAdaptableParameters"/> class with default values.
+    /// </summary>
+    public EasyDAAdaptableParameters()
+    {
+    }
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="EasyDAAdaptableParameters"/> class that is a copy of the given instance.
+    /// </summary>
+    /// <param name="source">The instance being copied.</param>
+    protected EasyDAAdaptableParameters([NotNull] EasyDAAdaptableParameters source)
+        : base(source)
+    {
+        Contract.Requires<ArgumentNullException>(source != null, "source");
+    }
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="EasyDAAdaptableParameters"/> class with serialized data.
+    /// </summary>
+    /// <param name="info">The <see cref="SerializationInfo"/> that holds the serialized object data.</param>
+    /// <param name="context">The <see cref="StreamingContext"/> that contains contextual information about the source.</param>
+    protected EasyDAAdaptableParameters([NotNull] SerializationInfo info, StreamingContext context)
+        : base(info, context)
+    {
+        Contract.Requires<ArgumentNullException>(info != null, "info");
+    }
+
+    #endregion // Constructors
+}
+}
