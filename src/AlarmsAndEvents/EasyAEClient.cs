@@ -31,7 +31,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 		{
 			var composite = new CompositeEasyAEClient();
 			composite.ServiceProviders.Add(new EnqueuingEasyAEClient { BaseClient = engine });
-			composite.ServiceProviders.Add(new UnsupportedEasyAEClient());
+			// Supporting no technology, it takes every server whose technology no other provider supports.
+			composite.ServiceProviders.Add(new UnsupportedEasyAEClient(OpcTechnologies.None));
 			_client = new LicensingEasyAEClient(composite, this);
 		}
 

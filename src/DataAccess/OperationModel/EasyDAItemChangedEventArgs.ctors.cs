@@ -35,7 +35,7 @@ public partial class EasyDAItemChangedEventArgs
     }
 
     /// <summary>
-    /// Initializes a new instance that is a copy of the given instance. The arguments and the VTQ are shared.
+    /// Initializes a new instance that is a copy of the given instance. The arguments are copied (callers set their State and Callback on the copy); the VTQ is shared.
     /// </summary>
     /// <param name="eventArgs">The instance being copied.</param>
     public EasyDAItemChangedEventArgs([NotNull] EasyDAItemChangedEventArgs eventArgs)
@@ -43,7 +43,7 @@ public partial class EasyDAItemChangedEventArgs
     {
         Contract.Requires<ArgumentNullException>(eventArgs != null, "eventArgs");
 
-        _arguments = eventArgs._arguments;
+        _arguments = new EasyDAItemSubscriptionArguments(eventArgs._arguments);
         Vtq = eventArgs._vtq;
     }
 
