@@ -17,6 +17,7 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 		private readonly InMemoryEasyAEClient _engine = new InMemoryEasyAEClient();
 		private readonly InMemoryAEServer _server;
 		private readonly ServerDescriptor _descriptor = new ServerDescriptor("", Server);
+		private readonly IEasyAEClient _client; // the layer below the licence check of EasyAEClient's pipeline
 
 		public EasyAEClientTests()
 		{
@@ -30,19 +31,25 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 			_server.AddSourceCondition("Plant.Area1.Tank", "Level");
 			_server.AddCategory(2, "System", AEEventTypes.Simple);
 			_server.AddCategory(3, "Operator", AEEventTypes.Tracking);
+			_client = ((LicensingEasyAEClient)new EasyAEClient(_engine).GetService(typeof(ILicensed))).Instance;
 		}
 
-		private int Subscribe(IEasyAEClient client, List<EasyAENotificationEventArgs> received, AESubscriptionFilter filter = null)
+		// Below the licence check a callback would reach the licensing layer's own undelegation (which only takes
+		// callbacks it packed itself), so there the notifications are taken from the Notification event.
+		private int Subscribe(IEasyAEClient client, List<EasyAENotificationEventArgs> received, AESubscriptionFilter filter = null, bool callback = false)
 		{
 			var parameters = new AESubscriptionParameters(true, -1, filter ?? new AESubscriptionFilter(),
 				new AEAttributeSetDictionary { { 1, new long[] { 100 } } });
-			return client.SubscribeEvents(_descriptor, parameters, false, (sender, e) => received.Add(e), "state");
+			if (callback)
+				return client.SubscribeEvents(_descriptor, parameters, false, (sender, e) => received.Add(e), "state");
+			client.Notification += (sender, e) => { if (e.Arguments.State as string == "state") received.Add(e); };
+			return client.SubscribeEvents(_descriptor, parameters, false, null, "state");
 		}
 
 		[Fact]
 		public void J6_BrowseServersListsTheServersAtTheLocation()
 		{
-			ServerElement element = _engine.BrowseServers("").Single();
+			ServerElement element = _client.BrowseServers("").Single();
 			Assert.Equal(Server, element.ProgId);
 			Assert.True(element.ServerCategories.OpcAlarmsAndEvents10);
 		}
@@ -50,32 +57,32 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 		[Fact]
 		public void J10_BrowseAreasAndSources()
 		{
-			Assert.Equal(new[] { "Plant" }, _engine.BrowseAreas("", Server, "").Select(e => e.QualifiedName));
-			Assert.Equal(new[] { "Plant.Area1" }, _engine.BrowseAreas("", Server, "Plant").Select(e => e.QualifiedName));
-			AENodeElement pump = _engine.BrowseSources("", Server, "Plant").Single();
+			Assert.Equal(new[] { "Plant" }, _client.BrowseAreas("", Server, "").Select(e => e.QualifiedName));
+			Assert.Equal(new[] { "Plant.Area1" }, _client.BrowseAreas("", Server, "Plant").Select(e => e.QualifiedName));
+			AENodeElement pump = _client.BrowseSources("", Server, "Plant").Single();
 			Assert.True(pump.IsSource && !pump.IsArea);
-			Assert.Equal(2, _engine.BrowseNodes(_descriptor, "Plant", "", AEBrowseFilter.All).Count);
+			Assert.Equal(2, _client.BrowseNodes(_descriptor, "Plant", "", AEBrowseFilter.All).Count);
 		}
 
 		[Fact]
 		public void J11_QueryCategoriesConditionsAndAttributes()
 		{
-			Assert.Equal(3, _engine.QueryEventCategories("", Server).Count);
-			Assert.Equal(new long[] { 2 }, _engine.QueryEventCategories("", Server, AEEventTypes.Simple).Select(c => c.CategoryId));
-			Assert.Equal(new[] { "HI", "LO" }, _engine.QueryCategoryConditions(_descriptor, 1)["Level"].SubconditionNames);
-			Assert.Equal("Value", _engine.QueryCategoryAttributes(_descriptor, 1)[100].Description);
-			Assert.Equal("Level", _engine.QuerySourceConditions("", Server, "Plant.Area1.Tank").Single().Name);
+			Assert.Equal(3, _client.QueryEventCategories("", Server).Count);
+			Assert.Equal(new long[] { 2 }, _client.QueryEventCategories("", Server, AEEventTypes.Simple).Select(c => c.CategoryId));
+			Assert.Equal(new[] { "HI", "LO" }, _client.QueryCategoryConditions(_descriptor, 1)["Level"].SubconditionNames);
+			Assert.Equal("Value", _client.QueryCategoryAttributes(_descriptor, 1)[100].Description);
+			Assert.Equal("Level", _client.QuerySourceConditions("", Server, "Plant.Area1.Tank").Single().Name);
 		}
 
 		[Fact]
 		public void J9_ConditionStateAndAcknowledge()
 		{
 			long cookie = _server.SetConditionActive("Plant.Area1.Tank", "Level", "HI", 700, "Too high");
-			AEConditionState state = _engine.GetConditionState(_descriptor, "Plant.Area1.Tank", "Level");
+			AEConditionState state = _client.GetConditionState(_descriptor, "Plant.Area1.Tank", "Level");
 			Assert.True(state.Active && !state.Acknowledged);
 			Assert.Equal("HI", state.ActiveSubcondition.Name);
-			_engine.AcknowledgeCondition(_descriptor, "Plant.Area1.Tank", "Level", state.ActiveTime, cookie, "op", "seen");
-			state = _engine.GetConditionState(_descriptor, "Plant.Area1.Tank", "Level");
+			_client.AcknowledgeCondition(_descriptor, "Plant.Area1.Tank", "Level", state.ActiveTime, cookie, "op", "seen");
+			state = _client.GetConditionState(_descriptor, "Plant.Area1.Tank", "Level");
 			Assert.True(state.Acknowledged);
 			Assert.Equal("op", state.AcknowledgerId);
 		}
@@ -83,16 +90,14 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 		[Fact]
 		public void J8_SubscribeReceiveRefreshChangePullUnsubscribe()
 		{
-			var client = new EnqueuingEasyAEClient { BaseClient = _engine, PullNotificationQueueCapacity = 10 };
+			var client = _client;
+			((IEasyAEClientEnqueuing)client.GetService(typeof(IEasyAEClientEnqueuing))).PullNotificationQueueCapacity = 10;
 			var received = new List<EasyAENotificationEventArgs>();
-			var pushed = new List<EasyAENotificationEventArgs>();
-			client.Notification += (sender, e) => pushed.Add(e);
 			int handle = Subscribe(client, received);
 
 			_server.RaiseSimple("Plant.Pump", 2, 100, "Started");
 			Assert.Equal("state", received.Single().Arguments.State);
 			Assert.Equal("Started", received[0].EventData.Message);
-			Assert.Equal("state", pushed.Single().Arguments.State);
 			Assert.Equal("Started", client.PullNotification(0).EventData.Message);
 
 			_server.SetConditionActive("Plant.Area1.Tank", "Level", "HI", 700, "Too high");
@@ -115,7 +120,7 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 		public void J8_NotificationOutsideTheFilterIsNotDelivered()
 		{
 			var received = new List<EasyAENotificationEventArgs>();
-			Subscribe(_engine, received, new AESubscriptionFilter(AEEventTypes.All, new long[] { 2 }, 200, 1000,
+			Subscribe(_client, received, new AESubscriptionFilter(AEEventTypes.All, new long[] { 2 }, 200, 1000,
 				new AENodeDescriptor[] { "Plant" }, new AENodeDescriptor[0]));
 			_server.RaiseSimple("Plant.Pump", 2, 100, "Too low");
 			_server.RaiseTracking("Plant.Pump", 3, 500, "Other category", "op");
@@ -130,7 +135,7 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 			Assert.Equal(-1, Assert.Throws<OpcException>(() => client.BrowseServers("")).ErrorCode);
 			Assert.Throws<OpcException>(() => client.QueryEventCategories("", Server));
 			var received = new List<EasyAENotificationEventArgs>();
-			Subscribe(client, received);
+			Subscribe(client, received, callback: true);
 			_server.RaiseSimple("Plant.Pump", 2, 100, "Started");
 			Assert.Equal(-1, received.Single().ErrorCode);
 			Assert.Null(received[0].EventData);
@@ -154,14 +159,14 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 		[Fact]
 		public void ErrorsAreReported()
 		{
-			Assert.Throws<OpcException>(() => _engine.QueryEventCategories("", "Unknown.Server"));
-			Assert.Throws<OpcException>(() => _engine.QuerySourceConditions("", Server, "Plant.NoSuchSource"));
-			Assert.Throws<OpcException>(() => _engine.QueryCategoryConditions(_descriptor, 99));
+			Assert.Throws<OpcException>(() => _client.QueryEventCategories("", "Unknown.Server"));
+			Assert.Throws<OpcException>(() => _client.QuerySourceConditions("", Server, "Plant.NoSuchSource"));
+			Assert.Throws<OpcException>(() => _client.QueryCategoryConditions(_descriptor, 99));
 			long cookie = _server.SetConditionActive("Plant.Area1.Tank", "Level", "HI", 700, "Too high");
-			DateTime activeTime = _engine.GetConditionState(_descriptor, "Plant.Area1.Tank", "Level").ActiveTime;
-			Assert.Throws<OpcException>(() => _engine.AcknowledgeCondition(_descriptor, "Plant.Area1.Tank", "Level", activeTime, cookie + 1, "op", ""));
-			Assert.Throws<ArgumentException>(() => _engine.AcknowledgeCondition(_descriptor, "Plant.Area1.Tank", "Level", activeTime.ToLocalTime(), cookie, "op", ""));
-			Assert.Throws<ArgumentException>(() => _engine.RefreshEventSubscription(12345));
+			DateTime activeTime = _client.GetConditionState(_descriptor, "Plant.Area1.Tank", "Level").ActiveTime;
+			Assert.Throws<OpcException>(() => _client.AcknowledgeCondition(_descriptor, "Plant.Area1.Tank", "Level", activeTime, cookie + 1, "op", ""));
+			Assert.Throws<ArgumentException>(() => _client.AcknowledgeCondition(_descriptor, "Plant.Area1.Tank", "Level", activeTime.ToLocalTime(), cookie, "op", ""));
+			Assert.Throws<ArgumentException>(() => _client.RefreshEventSubscription(12345));
 		}
 	}
 }
