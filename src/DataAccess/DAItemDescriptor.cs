@@ -122,6 +122,71 @@ namespace BriviNex.EasyOpc.DataAccess
 		}
 
 		/// <summary>
+		/// Initializes a new instance with the given Item Id and browse path.
+		/// </summary>
+		/// <param name="itemId">The OPC item identifier.</param>
+		/// <param name="browsePath">The browse path of the item.</param>
+		public DAItemDescriptor([CanBeNull] string itemId, [CanBeNull] BriviNex.BaseLib.Browsing.BrowsePath browsePath)
+			: this(null, itemId, browsePath, DefaultRequestedDataType, DefaultAccessPath)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance with the given Item Id, requested data type and access path.
+		/// </summary>
+		/// <param name="itemId">The OPC item identifier.</param>
+		/// <param name="dataType">The data type requested (use Empty for server's canonical data type).</param>
+		/// <param name="accessPath">The access path of the item.</param>
+		public DAItemDescriptor([CanBeNull] string itemId, [NotNull] VarType dataType, [NotNull] string accessPath)
+			: this(null, itemId, null, dataType, accessPath)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance with the given Item Id, browse path and requested data type.
+		/// </summary>
+		/// <param name="itemId">The OPC item identifier.</param>
+		/// <param name="browsePath">The browse path of the item.</param>
+		/// <param name="dataType">The data type requested (use Empty for server's canonical data type).</param>
+		public DAItemDescriptor([CanBeNull] string itemId, [CanBeNull] BriviNex.BaseLib.Browsing.BrowsePath browsePath, [NotNull] VarType dataType)
+			: this(null, itemId, browsePath, dataType, DefaultAccessPath)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance with the given Item Id, browse path, requested data type and access path.
+		/// </summary>
+		/// <param name="itemId">The OPC item identifier.</param>
+		/// <param name="browsePath">The browse path of the item.</param>
+		/// <param name="dataType">The data type requested (use Empty for server's canonical data type).</param>
+		/// <param name="accessPath">The access path of the item.</param>
+		public DAItemDescriptor([CanBeNull] string itemId, [CanBeNull] BriviNex.BaseLib.Browsing.BrowsePath browsePath, [NotNull] VarType dataType,
+			[NotNull] string accessPath)
+			: this(null, itemId, browsePath, dataType, accessPath)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance with the given node path, Item Id, browse path, requested data type and access path.
+		/// </summary>
+		/// <param name="nodePath">The node path (only used with OPC XML).</param>
+		/// <param name="itemId">The OPC item identifier.</param>
+		/// <param name="browsePath">The browse path of the item.</param>
+		/// <param name="dataType">The data type requested (use Empty for server's canonical data type).</param>
+		/// <param name="accessPath">The access path of the item.</param>
+		public DAItemDescriptor([CanBeNull] string nodePath, [CanBeNull] string itemId, [CanBeNull] BriviNex.BaseLib.Browsing.BrowsePath browsePath,
+			[NotNull] VarType dataType, [NotNull] string accessPath)
+			: base(nodePath, itemId, browsePath)
+		{
+			Contract.Requires<ArgumentNullException>(dataType != null, "dataType");
+			Contract.Requires<ArgumentOutOfRangeException>(DAUtilities.IsValidDataType(dataType), "dataType");
+			Contract.Requires<ArgumentNullException>(accessPath != null, "accessPath");
+
+			_accessPath = accessPath;
+			_requestedDataType = new VarType(dataType);
+		}
+
+		/// <summary>
 		/// Initializes a new instance from the node part of the given node descriptor.
 		/// </summary>
 		/// <param name="nodeDescriptor">The node descriptor identifying the item.</param>
