@@ -220,6 +220,9 @@ public class HandleRemappingEasyDAClient : DelegatingEasyDAClient
             newHandles = handlesToUnsubscribe.Select(UnmapHandle);
         }
         base.UnsubscribeMultipleItems(newHandles);
+        lock (_synchronize)
+            foreach (int handle in handlesToUnsubscribe)
+                _handleDictionary.Remove(handle);
     }
     #endregion
 

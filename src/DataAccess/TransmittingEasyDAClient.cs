@@ -74,6 +74,12 @@ public class TransmittingEasyDAClient : ForwardingEasyDAClient
         new Dictionary<long, ReferenceRecord>();
 
     /// <summary>
+    /// Reference cookies of the item subscriptions, by their handles.
+    /// </summary>
+    [NotNull]
+    private readonly Dictionary<int, long> _cookieDictionary = new Dictionary<int, long>();
+
+    /// <summary>
     /// Synchronization object.
     /// </summary>
     [NotNull]
@@ -274,7 +280,12 @@ public class TransmittingEasyDAClient : ForwardingEasyDAClient
         Contract.Ensures(Contract.Result<int[]>() != null);
 
         // Send data to target, get the result
-        int[] result = base.SubscribeMultipleItems(SendArgumentsArray(itemSubscriptionArgumentsArray));
+        EasyDAItemSubscriptionArguments[] argumentsArrayToSend = SendArgumentsArray(itemSubscriptionArgumentsArray);
+        int[] result = base.SubscribeMultipleItems(argumentsArrayToSend);
+        lock (_synchronize)
+            for (int index = 0; index < result.Length; index++)
+                if (argumentsArrayToSend[index].State is long referenceCookie)
+                    _cookieDictionary[result[index]] = referenceCookie;
 
         // Return
         return result;
@@ -302,11 +313,11 @@ public class TransmittingEasyDAClient : ForwardingEasyDAClient
         {
             // Records are removed only after the wrapped client has unsubscribed. A notification
             // already pulled for one of these handles may still find its record. One arriving
-            // later finds nothing and is dropped. RemoveExisting is given every handle passed in,
-            // including handles whose subscription carried no state or callback and so never got a
-            // record.
-            foreach (int cookie in handlesToUnsubscribeList)
-                _referenceDictionary.RemoveExisting(cookie);
+            // later finds nothing and is dropped. Handles whose subscription carried no state or
+            // callback never got a record.
+            foreach (int handle in handlesToUnsubscribeList)
+                if (_cookieDictionary.TryGetValue(handle, out long cookie) && _cookieDictionary.Remove(handle))
+                    _referenceDictionary.RemoveExisting(cookie);
         }
     }
 
@@ -320,7 +331,10 @@ public class TransmittingEasyDAClient : ForwardingEasyDAClient
 
         // Remove the states locally
         lock (_synchronize)
+        {
             _referenceDictionary.Clear();
+            _cookieDictionary.Clear();
+        }
     }
     #endregion // ForwardingEasyDAClient overrides
 
