@@ -82,7 +82,7 @@ public class DequeuingEasyDAClient: DelegatingEasyDAClient, IEasyDAClientDequeui
                     
                     // The item-changed event is raised before the per-item callback, so handlers
                     // see each change first.
-                    InvokeItemChanged(itemChangedEventArgs);
+                    InvokeItemChanged(Undelegate(itemChangedEventArgs));
 
                     // The callback comes from the arguments the item was subscribed with; items
                     // subscribed without one raise only the event.

@@ -107,10 +107,13 @@ namespace BriviNex.EasyOpc.Tests.DataAccess
 		{
 			var client = new DequeuingEasyDAClient { BaseClient = new InMemoryEasyDAClient() };
 			var received = new BlockingQueue();
+			var raised = new BlockingQueue();
+			client.ItemChanged += (sender, e) => raised.Add(e);
 			client.SubscribeItem("", _server, "Demo.Ramp", 100, (sender, e) => received.Add(e), "dequeued");
 			EasyDAItemChangedEventArgs args = received.Take();
 			Assert.Equal("dequeued", args.Arguments.State);
 			Assert.Equal(1.5, args.Vtq.Value);
+			Assert.Equal("dequeued", raised.Take().Arguments.State);
 			client.Dispose();
 		}
 
