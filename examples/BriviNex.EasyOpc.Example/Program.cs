@@ -9,12 +9,28 @@ using BriviNex.EasyOpc.AlarmsAndEvents;
 using BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace;
 using BriviNex.EasyOpc.DataAccess;
 using BriviNex.EasyOpc.DataAccess.InMemory;
+using BriviNex.EasyOpc.DataAccess.LiveMapping;
+using BriviNex.EasyOpc.LiveMapping;
 using BriviNex.EasyOpc.OperationModel;
 
 namespace BriviNex.EasyOpc.Example
 {
 	internal static class Program
 	{
+		// Live mapping: members bound to the items and a property of a node.
+		[DAType, DAItemIdTemplate("$(ParentItemId).$(BrowseName)")]
+		public class Line
+		{
+			[DANode, DAItem] public double Temperature;
+			[DANode(BrowsePath = "Temperature"), DAProperty(DAPropertyIds.EUUnits)] public string Units;
+		}
+
+		[DAType]
+		public class Site
+		{
+			[Server(ServerClass = "Demo.DA.1"), DANode(ItemId = "Plant")] public Line Line1 = new Line();
+		}
+
 		private static void Main()
 		{
 			DataAccess();
@@ -54,6 +70,12 @@ namespace BriviNex.EasyOpc.Example
 			foreach (var e in client.PullMultipleItemChanges(1000))
 				Console.WriteLine("Pulled: " + e.Arguments.State + " " + e.Vtq);
 			client.UnsubscribeItem(handle);
+
+			var site = new Site();
+			var mapper = new DAClientMapper(client);
+			mapper.Map(site);
+			mapper.Read();
+			Console.WriteLine("Mapped: " + site.Line1.Temperature + " " + site.Line1.Units);
 		}
 
 		private static void AlarmsAndEvents()
