@@ -5,7 +5,6 @@ using System.Diagnostics.Contracts;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Threading;
 using JetBrains.Annotations;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Composition;
@@ -42,7 +41,7 @@ public class EasyAEClientCompositor : InterfaceCompositorBase<IEasyAEClient>, IE
     {
         Contract.Requires<ArgumentNullException>(item != null, "item");
 
-        if (Interfaces.SelectMany(each => each.HandleRanges).Any(range => item.HandleRanges.Any(other => Overlap(range, other))))
+        if (Interfaces.SelectMany(each => each.HandleRanges).Any(range => item.HandleRanges.Any(range.Overlaps)))
             throw new ArgumentException("The handle ranges of the client overlap with those of a client already composed.", "item");
         base.Add(item);
         item.Notification += ItemOnNotification;
@@ -264,11 +263,6 @@ public class EasyAEClientCompositor : InterfaceCompositorBase<IEasyAEClient>, IE
 
     #region Private methods
 
-    private static bool Overlap(Int32Range range, Int32Range other)
-    {
-        return (range.First <= other.Last) && (other.First <= range.Last);
-    }
-
     /// <summary>
     /// The first client that supports the technology of the server, or the last client when none does.
     /// </summary>
@@ -307,23 +301,7 @@ public class EasyAEClientCompositor : InterfaceCompositorBase<IEasyAEClient>, IE
         IEasyAEClient[] clients = Interfaces.Where(client => client.GetService(typeof(IEasyAEClientEnqueuing)) != null).ToArray();
         if (clients.Length == 0)
             return pull(Interfaces.Last(), millisecondsTimeout);
-        if (clients.Length == 1)
-            return pull(clients[0], millisecondsTimeout);
-
-        int startTick = Environment.TickCount;
-        do
-        {
-            foreach (IEasyAEClient client in clients)
-            {
-                TResult result = pull(client, 0);
-                if (result != null)
-                    return result;
-            }
-            if (millisecondsTimeout != 0)
-                Thread.Sleep(10);
-        }
-        while (!TimePlus.IsIntervalOver(startTick, millisecondsTimeout));
-        return null;
+        return PullInTurn(clients, millisecondsTimeout, pull);
     }
 
     private void ItemOnNotification([NotNull] object sender, [NotNull] EasyAENotificationEventArgs e)

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics.Contracts;
 using System.Linq;
 using System.Runtime.InteropServices;
-using System.Threading;
 using JetBrains.Annotations;
 using BriviNex.BaseLib;
 using BriviNex.BaseLib.Composition;
@@ -42,7 +41,7 @@ public class EasyDAClientCompositor : InterfaceCompositorBase<IEasyDAClient>, IE
     {
         Contract.Requires<ArgumentNullException>(item != null, "item");
 
-        if (Interfaces.SelectMany(each => each.HandleRanges).Any(range => item.HandleRanges.Any(other => Overlap(range, other))))
+        if (Interfaces.SelectMany(each => each.HandleRanges).Any(range => item.HandleRanges.Any(range.Overlaps)))
             throw new ArgumentException(Resource1.EasyDAClientCompositor_Add_HandleRangeOverlap, "item");
         base.Add(item);
         item.ItemChanged += ItemOnItemChanged;
@@ -288,11 +287,6 @@ public class EasyDAClientCompositor : InterfaceCompositorBase<IEasyDAClient>, IE
 
     #region Private methods
 
-    private static bool Overlap(Int32Range range, Int32Range other)
-    {
-        return (range.First <= other.Last) && (other.First <= range.Last);
-    }
-
     /// <summary>
     /// The first client that supports the technology of the server, or the last client when none does.
     /// </summary>
@@ -349,23 +343,7 @@ public class EasyDAClientCompositor : InterfaceCompositorBase<IEasyDAClient>, IE
         where TResult : class
     {
         IEasyDAClient[] clients = Interfaces.Where(client => client.SupportedTechnologies != OpcTechnologies.None).ToArray();
-        if (clients.Length == 1)
-            return pull(clients[0], millisecondsTimeout);
-
-        int startTick = Environment.TickCount;
-        do
-        {
-            foreach (IEasyDAClient client in clients)
-            {
-                TResult result = pull(client, 0);
-                if (result != null)
-                    return result;
-            }
-            if (millisecondsTimeout != 0)
-                Thread.Sleep(10);
-        }
-        while (!TimePlus.IsIntervalOver(startTick, millisecondsTimeout));
-        return null;
+        return PullInTurn(clients, millisecondsTimeout, pull);
     }
 
     private void ItemOnItemChanged([NotNull] object sender, [NotNull] EasyDAItemChangedEventArgs e)

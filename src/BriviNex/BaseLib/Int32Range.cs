@@ -50,6 +50,16 @@ namespace BriviNex.BaseLib
             return (value >= First) && (value <= Last);
         }
 
+        /// <summary>
+        /// Determines whether the range has a value in common with another range.
+        /// </summary>
+        /// <param name="other">The other range.</param>
+        /// <returns><c>true</c> if the two ranges overlap.</returns>
+        public bool Overlaps([NotNull] Int32Range other)
+        {
+            return (First <= other.Last) && (other.First <= Last);
+        }
+
         /// <inheritdoc />
         public bool Equals(Int32Range other)
         {

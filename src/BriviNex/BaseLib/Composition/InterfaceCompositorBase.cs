@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Diagnostics.Contracts;
+using System.Threading;
+using BriviNex.BaseLib.Threading.Utilities;
 using JetBrains.Annotations;
 
 namespace BriviNex.BaseLib.Composition
@@ -41,6 +43,37 @@ namespace BriviNex.BaseLib.Composition
 			Contract.Requires<ArgumentNullException>(item != null, "item");
 
 			_interfaces.Add(item);
+		}
+
+		/// <summary>
+		/// Pulls from the given implementations, in turn, until one gives a result or the timeout elapses. A single
+		/// implementation is asked once, with the whole timeout.
+		/// </summary>
+		/// <param name="interfaces">The implementations to pull from.</param>
+		/// <param name="millisecondsTimeout">The timeout, in milliseconds.</param>
+		/// <param name="pull">Pulls from one implementation with a timeout.</param>
+		/// <returns>The first result, or <c>null</c> when none came within the timeout.</returns>
+		[CanBeNull]
+		protected static TResult PullInTurn<TResult>([NotNull] T[] interfaces, int millisecondsTimeout,
+			[NotNull] Func<T, int, TResult> pull) where TResult : class
+		{
+			if (interfaces.Length == 1)
+				return pull(interfaces[0], millisecondsTimeout);
+
+			int startTick = Environment.TickCount;
+			do
+			{
+				foreach (T item in interfaces)
+				{
+					TResult result = pull(item, 0);
+					if (result != null)
+						return result;
+				}
+				if (millisecondsTimeout != 0)
+					Thread.Sleep(10);
+			}
+			while (!TimePlus.IsIntervalOver(startTick, millisecondsTimeout));
+			return null;
 		}
 	}
 }
