@@ -3,7 +3,8 @@
 // It sits where that engine would, under the project's own pipeline, and computes every answer from the in-memory
 // servers (InMemoryAEServer) that its callers fill. It follows the conventions of UnsupportedEasyAEClient: browse,
 // query and condition errors as OpcException, its own handle range, notifications that echo the subscription
-// arguments, raising Notification and then invoking Arguments.Callback.
+// arguments, raising Notification and then invoking Arguments.Callback; an exception thrown there is raised as
+// EventingFailure.
 
 using System;
 using System.Collections.Generic;
@@ -267,8 +268,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 			throw new NotSupportedException();
 		}
 
-		/// <summary>Never raised.</summary>
-		public event FailureEventHandler EventingFailure { add { } remove { } }
+		/// <summary>Raised with the exception thrown by a Notification handler or a subscription's callback.</summary>
+		public event FailureEventHandler EventingFailure;
 
 		/// <summary>Raised for every notification, before the subscription's callback is invoked.</summary>
 		public event EasyAENotificationEventHandler Notification;
@@ -339,12 +340,26 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 		}
 
 		/// <summary>
-		/// Raises <see cref="Notification"/>, then invokes the subscription's callback.
+		/// Raises <see cref="Notification"/>, then invokes the subscription's callback, each reporting its failure through
+		/// <see cref="EventingFailure"/>.
 		/// </summary>
 		private void Notify([NotNull] Subscription subscription, [NotNull] EasyAENotificationEventArgs eventArgs)
 		{
-			Notification?.Invoke(this, eventArgs);
-			subscription.Arguments.Callback?.Invoke(this, eventArgs);
+			Dispatch(() => Notification?.Invoke(this, eventArgs));
+			Dispatch(() => subscription.Arguments.Callback?.Invoke(this, eventArgs));
+		}
+
+		/// <summary>Runs a delivery; an exception it throws is raised as EventingFailure, not passed to the change's cause.</summary>
+		private void Dispatch([NotNull] Action delivery)
+		{
+			try
+			{
+				delivery();
+			}
+			catch (Exception exception)
+			{
+				EventingFailure?.Invoke(this, new FailureEventArgs(exception));
+			}
 		}
 
 		/// <summary>

@@ -3,8 +3,8 @@
 // the in-memory servers of InMemoryDAServers. It follows the conventions of UnsupportedEasyDAClient: one result per
 // argument in order with the argument's State, per-item errors as an OpcException with a negative ErrorCode, browse errors
 // thrown as OpcException, its own handle range, and notifications that echo the subscription arguments, raising ItemChanged
-// and then invoking Arguments.Callback. When the pull queue has a capacity (IEasyDAClientEnqueuing), notifications go to the
-// queue instead.
+// and then invoking Arguments.Callback; an exception thrown there is raised as EventingFailure. When the pull queue has a
+// capacity (IEasyDAClientEnqueuing), notifications go to the queue instead.
 
 using System;
 using System.Collections.Generic;
@@ -296,8 +296,8 @@ namespace BriviNex.EasyOpc.DataAccess.InMemory
             }
         }
 
-        /// <summary>Never raised.</summary>
-        public event FailureEventHandler EventingFailure { add { } remove { } }
+        /// <summary>Raised with the exception thrown by an ItemChanged handler or a subscription's callback.</summary>
+        public event FailureEventHandler EventingFailure;
 
         /// <summary>Raised for each notification of a subscription, unless the pull queue has a capacity.</summary>
         public event EasyDAItemChangedEventHandler ItemChanged;
@@ -454,7 +454,7 @@ namespace BriviNex.EasyOpc.DataAccess.InMemory
 
         /// <summary>
         /// Notifies the current value of the subscribed item (or the error): to the pull queue when it has a capacity,
-        /// otherwise as the ItemChanged event and then the callback.
+        /// otherwise as the ItemChanged event and then the callback, each reporting its failure through EventingFailure.
         /// </summary>
         private void Notify([NotNull] EasyDAItemSubscriptionArguments arguments)
         {
@@ -477,8 +477,21 @@ namespace BriviNex.EasyOpc.DataAccess.InMemory
                     Monitor.PulseAll(_queue);
                     return;
                 }
-            ItemChanged?.Invoke(this, eventArgs);
-            arguments.Callback?.Invoke(this, eventArgs);
+            Dispatch(() => ItemChanged?.Invoke(this, eventArgs));
+            Dispatch(() => arguments.Callback?.Invoke(this, eventArgs));
+        }
+
+        /// <summary>Runs a delivery; an exception it throws is raised as EventingFailure, not passed to the change's cause.</summary>
+        private void Dispatch([NotNull] Action delivery)
+        {
+            try
+            {
+                delivery();
+            }
+            catch (Exception exception)
+            {
+                EventingFailure?.Invoke(this, new FailureEventArgs(exception));
+            }
         }
 
         /// <summary>Waits (with the queue locked) until the queue is not empty or the timeout elapses.</summary>

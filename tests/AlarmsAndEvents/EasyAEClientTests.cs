@@ -34,16 +34,11 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 			_client = ((LicensingEasyAEClient)new EasyAEClient(_engine).GetService(typeof(ILicensed))).Instance;
 		}
 
-		// Below the licence check a callback would reach the licensing layer's own undelegation (which only takes
-		// callbacks it packed itself), so there the notifications are taken from the Notification event.
-		private int Subscribe(IEasyAEClient client, List<EasyAENotificationEventArgs> received, AESubscriptionFilter filter = null, bool callback = false)
+		private int Subscribe(IEasyAEClient client, List<EasyAENotificationEventArgs> received, AESubscriptionFilter filter = null)
 		{
 			var parameters = new AESubscriptionParameters(true, -1, filter ?? new AESubscriptionFilter(),
 				new AEAttributeSetDictionary { { 1, new long[] { 100 } } });
-			if (callback)
-				return client.SubscribeEvents(_descriptor, parameters, false, (sender, e) => received.Add(e), "state");
-			client.Notification += (sender, e) => { if (e.Arguments.State as string == "state") received.Add(e); };
-			return client.SubscribeEvents(_descriptor, parameters, false, null, "state");
+			return client.SubscribeEvents(_descriptor, parameters, false, (sender, e) => received.Add(e), "state");
 		}
 
 		[Fact]
@@ -135,7 +130,7 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 			Assert.Equal(-1, Assert.Throws<OpcException>(() => client.BrowseServers("")).ErrorCode);
 			Assert.Throws<OpcException>(() => client.QueryEventCategories("", Server));
 			var received = new List<EasyAENotificationEventArgs>();
-			Subscribe(client, received, callback: true);
+			Subscribe(client, received);
 			_server.RaiseSimple("Plant.Pump", 2, 100, "Started");
 			Assert.Equal(-1, received.Single().ErrorCode);
 			Assert.Null(received[0].EventData);

@@ -17,6 +17,7 @@ namespace BriviNex.EasyOpc.Tests.DataAccess
 		private readonly string _server = "Kit.DA." + Guid.NewGuid().ToString("N");
 		private readonly InMemoryDAServer _host;
 		private readonly ServerDescriptor _descriptor;
+		private readonly EasyDAClient _easyDAClient = new EasyDAClient();
 		private readonly IEasyDAClient _client; // the layer below the licence check of EasyDAClient's pipeline
 
 		public EasyDAClientTests()
@@ -28,7 +29,7 @@ namespace BriviNex.EasyOpc.Tests.DataAccess
 				.AddItem("Demo.WriteOnly", 0, VarTypes.I4, DAAccessRights.Writable)
 				.SetProperty("Demo.Ramp", 101, "Ramp signal", VarTypes.BStr, "Item Description");
 			_descriptor = new ServerDescriptor("", _server);
-			_client = ((LicensingEasyDAClient)new EasyDAClient().GetService(typeof(ILicensed))).Instance;
+			_client = ((LicensingEasyDAClient)_easyDAClient.GetService(typeof(ILicensed))).Instance;
 		}
 
 		private static int Code(uint hresult) => unchecked((int)hresult);
@@ -74,12 +75,14 @@ namespace BriviNex.EasyOpc.Tests.DataAccess
 		[Fact]
 		public void J4_SubscribesChangesAndUnsubscribes()
 		{
-			// Without a callback: the licensing layer above also sees these events, and takes a callback's state for its own.
 			var received = new List<EasyDAItemChangedEventArgs>();
-			_client.ItemChanged += (sender, e) => { if (e.Arguments.State as string == "state") received.Add(e); };
-			int handle = _client.SubscribeItem("", _server, "Demo.Ramp", 100, "state");
+			var failures = new List<Exception>();
+			_easyDAClient.EventingFailure += (sender, e) => failures.Add(e.Exception);
+			int handle = _client.SubscribeItem("", _server, "Demo.Ramp", 100, (sender, e) => received.Add(e), "state");
 			Assert.Equal(1.5, received.Single().Vtq.Value);
 			Assert.Equal("state", received[0].Arguments.State);
+			// The licensing layer above relays the notification too, and fails on a callback it did not pack itself.
+			Assert.IsType<InvalidCastException>(failures.Single());
 			_host.SetValue("Demo.Ramp", 9.0);
 			Assert.Equal(9.0, received.Last().Vtq.Value);
 			_client.ChangeItemSubscription(handle, 500);
