@@ -327,12 +327,12 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 
             AEAttributeSetDictionary attributeSetDictionary = (AEAttributeSetDictionary)obj;
 
-            // Pairs are compared position by position in enumeration order, and the comparer
-            // compares the long[] values by content. Two instances that hold the same pairs but
-            // enumerate them in a different order compare unequal.
-            return this.SequenceEqual(
-                attributeSetDictionary,
-                new AEAttributeSetKeyValuePairEqualityComparer());
+            // Each pair is looked up by key in the other instance, and the comparer compares the
+            // long[] values by content. The enumeration order of the pairs does not matter.
+            AEAttributeSetKeyValuePairEqualityComparer comparer = new AEAttributeSetKeyValuePairEqualityComparer();
+            return Count == attributeSetDictionary.Count && this.All(pair =>
+                attributeSetDictionary.ContainsKey(pair.Key) &&
+                comparer.Equals(pair, new KeyValuePair<long, long[]>(pair.Key, attributeSetDictionary[pair.Key])));
         }
 
         /// <summary>
