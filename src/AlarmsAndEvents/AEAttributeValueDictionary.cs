@@ -179,12 +179,14 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 
             AEAttributeValueDictionary attributeValueDictionary = (AEAttributeValueDictionary)obj;
 
-            // No comparer is passed here. KeyValuePair's default equality compares each value with
-            // its own Equals, so boxed values of different types are unequal, such as an int 1 and
-            // a long 1. Pairs are compared in enumeration order.
-            return Enumerable.SequenceEqual(
-                (IEnumerable<KeyValuePair<long, object>>)this,
-                (IEnumerable<KeyValuePair<long, object>>)attributeValueDictionary);
+            // No comparer is passed here. Each value is compared with its own Equals, so boxed
+            // values of different types are unequal, such as an int 1 and a long 1. Pairs are
+            // matched by key, regardless of enumeration order.
+            return (Count == attributeValueDictionary.Count) && this.All(pair =>
+            {
+                object otherValue;
+                return attributeValueDictionary.TryGetValue(pair.Key, out otherValue) && object.Equals(pair.Value, otherValue);
+            });
         }
 
         /// <summary>
