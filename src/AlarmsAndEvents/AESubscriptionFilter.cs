@@ -666,9 +666,9 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
         {
             get
             {
-                // Each category ID is cast to Int32 and boxed before it is handed to COM. The
+                // Each category ID is cast to UInt32 and boxed before it is handed to COM. The
                 // array is a new copy, so a COM client editing it does not change the filter.
-                var result = Categories.Select(l => (object) (int) l).ToArray();
+                var result = Categories.Select(l => (object) (uint) l).ToArray();
 
                 Contract.Ensures(result != null);
                 Contract.Ensures((result == null) || Contract.ForAll(0, result.Length, i => result[i] != null));
