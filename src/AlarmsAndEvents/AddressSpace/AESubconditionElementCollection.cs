@@ -162,11 +162,15 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace
         /// Returns a hash code for the object.
         /// </summary>
         /// <returns>A hash code for the object.</returns>
-        // ReSharper disable once BaseObjectGetHashCodeCallInGetHashCode
         public override int GetHashCode()
         {
-            // The hash comes from the base object and does not depend on the elements.
-            return base.GetHashCode();
+            // The hash is combined from the elements in order, consistent with Equals.
+            int hash = 17;
+            foreach (AESubconditionElement element in this)
+            {
+                hash = unchecked(hash * 31 + (element?.GetHashCode() ?? 0));
+            }
+            return hash;
         }
         #endregion
 
