@@ -819,9 +819,6 @@ public class ForwardingEasyAEClient : IEasyAEClient
     protected virtual EasyAENotificationEventArgs Undelegate([NotNull] EasyAENotificationEventArgs eventArgs)
     {
         Contract.Requires<ArgumentNullException>(eventArgs != null, "eventArgs");
-        Contract.Requires<ArgumentException>((eventArgs == null)
-            || (eventArgs.Arguments.Callback == null)
-            || (eventArgs.Arguments.State != null));
         Contract.Ensures(Contract.Result<EasyAENotificationEventArgs>() != null);
 
         return eventArgs;
