@@ -139,7 +139,13 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                foreach (DANodeElement item in this)
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                return hash;
+            }
         }
 
         DANodeElement _DANodeElementCollection.this[string key]
