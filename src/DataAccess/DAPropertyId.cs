@@ -158,7 +158,7 @@ namespace BriviNex.EasyOpc.DataAccess
         class DAPropertyInfo
         {
             [InvalidValue(null, typeof(ArgumentNullException)), NotNull]
-            public System.Type Type;
+            public System.Type Type = typeof(Object);
 
             [CanBeNull]
             public string Name;
@@ -874,7 +874,7 @@ namespace BriviNex.EasyOpc.DataAccess
         int _DAPropertyId.NumericalValue
         {
             get { return (int) NumericalValue; }
-            set { NumericalValue = (uint) value; }
+            set { NumericalValue = value; }
         }
 
         #endregion
