@@ -1028,6 +1028,7 @@ namespace BriviNex.EasyOpc.DataAccess.Engine
             FastestAutomaticUpdateRate = reader.ReadElementContentAsIntWithDefault("FastestAutomaticUpdateRate", XmlNs, DefaultFastestAutomaticUpdateRate);
             FastestManualUpdateRate = reader.ReadElementContentAsIntWithDefault("FastestManualUpdateRate", XmlNs, DefaultFastestManualUpdateRate);
             HighestManualPercentDeadband = reader.ReadElementContentAsFloatWithDefault("HighestManualPercentDeadband", XmlNs, DefaultHighestManualPercentDeadband);
+            LowestManualPercentDeadband = reader.ReadElementContentAsFloatWithDefault("LowestManualPercentDeadband", XmlNs, DefaultLowestManualPercentDeadband);
             SlowdownWeight = reader.ReadElementContentAsFloatWithDefault("SlowdownWeight", XmlNs, DefaultSlowdownWeight);
             SlowestAutomaticUpdateRate = reader.ReadElementContentAsIntWithDefault("SlowestAutomaticUpdateRate", XmlNs, DefaultSlowestAutomaticUpdateRate);
             SlowestManualUpdateRate = reader.ReadElementContentAsIntWithDefault("SlowestManualUpdateRate", XmlNs, DefaultSlowestManualUpdateRate);
@@ -1058,6 +1059,7 @@ namespace BriviNex.EasyOpc.DataAccess.Engine
             writer.WriteElementStringAsIntWithDefault("FastestAutomaticUpdateRate", XmlNs, FastestAutomaticUpdateRate, DefaultFastestAutomaticUpdateRate);
             writer.WriteElementStringAsIntWithDefault("FastestManualUpdateRate", XmlNs, FastestManualUpdateRate, DefaultFastestManualUpdateRate);
             writer.WriteElementStringAsFloatWithDefault("HighestManualPercentDeadband", XmlNs, HighestManualPercentDeadband, DefaultHighestManualPercentDeadband);
+            writer.WriteElementStringAsFloatWithDefault("LowestManualPercentDeadband", XmlNs, LowestManualPercentDeadband, DefaultLowestManualPercentDeadband);
             writer.WriteElementStringAsFloatWithDefault("SlowdownWeight", XmlNs, SlowdownWeight, DefaultSlowdownWeight);
             writer.WriteElementStringAsIntWithDefault("SlowestAutomaticUpdateRate", XmlNs, SlowestAutomaticUpdateRate, DefaultSlowestAutomaticUpdateRate);
             writer.WriteElementStringAsIntWithDefault("SlowestManualUpdateRate", XmlNs, SlowestManualUpdateRate, DefaultSlowestManualUpdateRate);
