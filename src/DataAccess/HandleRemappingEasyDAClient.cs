@@ -213,15 +213,17 @@ public class HandleRemappingEasyDAClient : DelegatingEasyDAClient
     {
         Contract.Requires<ArgumentNullException>(handlesToUnsubscribe != null, "handlesToUnsubscribe");
         IEnumerable<int> newHandles;
+        int[] handles;
         lock (_synchronize)
         {
-            // Select is deferred, so UnmapHandle runs while base.UnsubscribeMultipleItems
-            // enumerates, after this lock is released; an unknown handle throws only then.
-            newHandles = handlesToUnsubscribe.Select(UnmapHandle);
+            // The handles are translated under this lock, before the inner client is called; an
+            // unknown handle throws here and nothing is passed on.
+            handles = handlesToUnsubscribe.ToArray();
+            newHandles = handles.Select(UnmapHandle).ToArray();
         }
         base.UnsubscribeMultipleItems(newHandles);
         lock (_synchronize)
-            foreach (int handle in handlesToUnsubscribe)
+            foreach (int handle in handles)
                 _handleDictionary.Remove(handle);
     }
     #endregion
@@ -275,13 +277,15 @@ public class HandleRemappingEasyDAClient : DelegatingEasyDAClient
         // No contracts for this method
         int result;
         // This loops until the cookie manager yields an unmapped value. If every value in the
-        // range is mapped, it never ends. It reads _handleDictionary without taking _synchronize
-        // itself.
-        do
+        // range is mapped, it never ends. It reads _handleDictionary while holding _synchronize.
+        lock (_synchronize)
         {
-            result = _cookieManager.NextCookieValue();
+            do
+            {
+                result = _cookieManager.NextCookieValue();
+            }
+            while (IsItemSubscriptionHandleTaken(result));
         }
-        while (IsItemSubscriptionHandleTaken(result));
         return result;
     }
 
