@@ -29,11 +29,11 @@ public abstract class DAItemSource : DAMappingSource
     {
         get
         {
+            Contract.Ensures(Contract.Result<IEnumerable<DAItemMapping>>() != null);
             // Cast is lazy: an element that is not a DAItemMapping throws only during enumeration.
             // This hides base.Mappings, so callers typed as the base class get the uncast
             // sequence.
             IEnumerable<DAItemMapping> result = base.Mappings.Cast<DAItemMapping>();
-            Contract.Ensures(result != null);
             return result;
         }
     }
