@@ -204,9 +204,9 @@ namespace BriviNex.EasyOpc.DataAccess.OperationModel
         {
             get
             {
-                // An exception yields Unknown, not Error; only a present Vtq with no exception
+                // An exception yields Error; only a present Vtq with no exception
                 // reports the quality's own status.
-                if (Exception != null) return StatusInfo.Unknown;
+                if (Exception != null) return StatusInfo.Error;
                 if (Vtq == null) return StatusInfo.Unknown;
                 return Vtq.Quality.StatusInfo;
             }
