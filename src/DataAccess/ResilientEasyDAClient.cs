@@ -157,7 +157,7 @@ namespace BriviNex.EasyOpc.DataAccess
 
         public override bool IsKnownItemSubscriptionHandle(int handle)
         {
-            lock (_itemDictionary)
+            lock (_serializeItemSubscriptions)
                 return _itemDictionary.ContainsKey(handle);
         }
 
@@ -388,11 +388,12 @@ namespace BriviNex.EasyOpc.DataAccess
                             @"Item subscription handle is invalid in resilient OPC Data Access client.");
 
                     // Only handles the wrapped client knows are forwarded. For a handle still
-                    // pending subscription, the update to _itemDictionary below also changes the
-                    // queued arguments. Those arguments are a separate copy, though, so this holds
-                    // only after a reset has refilled the queue from the dictionary.
+                    // pending subscription, the queued arguments are updated here, because they
+                    // may be a separate copy from the one in _itemDictionary.
                     if (base.IsKnownItemSubscriptionHandle(handle))
                         handleGroupArgumentsList.Add(arguments);
+                    else if (_deltaItemsToSubscribe.ContainsKey(handle))
+                        _deltaItemsToSubscribe[handle].GroupParameters = new DAGroupParameters(arguments.GroupParameters);
                 }
 
                 DAHandleGroupArguments[] baseArgumentsArray = handleGroupArgumentsList.ToArray();
@@ -473,6 +474,8 @@ namespace BriviNex.EasyOpc.DataAccess
                     _deltaItemsToChange.RemoveRange(baseHandleArray);
                     _deltaItemsToUnsubscribe.AddRange(baseHandleArray);
                 }
+                _deltaItemsToChange.RemoveRange(baseHandleArray);
+                _deltaItemsToSubscribe.RemoveRange(list);
                 // RemoveExistingRange expects every handle to be present, which the validation
                 // loop above guarantees.
                 _itemDictionary.RemoveExistingRange(list);
@@ -486,6 +489,7 @@ namespace BriviNex.EasyOpc.DataAccess
                 try
                 {
                     Submit(() => base.UnsubscribeAllItems());
+                    _deltaItemsToUnsubscribe.Clear();
                 }
                 catch (ProcedureCallException procedureCallException)
                 {
@@ -499,6 +503,8 @@ namespace BriviNex.EasyOpc.DataAccess
                 }
                 // Cleared on both paths. Handles are no longer known to this client once the call
                 // returns, even if the server never heard of the removal.
+                _deltaItemsToChange.Clear();
+                _deltaItemsToSubscribe.Clear();
                 _itemDictionary.Clear();
             }
         }
