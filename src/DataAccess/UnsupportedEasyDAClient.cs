@@ -724,7 +724,10 @@ throw new ArgumentException(String.Format(CultureInfo.CurrentCulture, "Attempt t
 // Every handle here passed the known-handle check under the same lock, so each free is expected to
 // succeed. A handle listed twice would pass the check twice but could only be freed once.
 foreach (int handle in array)
-Contract.Assume(this._handleManager.FreeHandle(handle), "handle");
+{
+bool freed = this._handleManager.FreeHandle(handle);
+Contract.Assume(freed, "handle");
+}
 }
 }
 
