@@ -153,7 +153,9 @@ namespace BriviNex.EasyOpc
 		/// </returns>
 		public override int GetHashCode()
 		{
-			int result = base.GetHashCode();
+			int result = 17;
+			foreach (ServerElement element in this)
+				result = unchecked(result * 31 + (element == null ? 0 : element.GetHashCode()));
 			return result;
 		}
 
