@@ -348,11 +348,10 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
             MessageId = "System.Collections.Generic.Dictionary`2<System.Int64,System.Int64[]>.Values")]
         public override int GetHashCode()
         {
-            // The hashes of all keys and all values are combined with XOR. Equal instances hold
-            // the same elements, so they hash alike.
+            // The hashes of all keys are combined with XOR. Equal instances hold the same keys, so
+            // they hash alike; the attribute arrays are compared by content, so they are left out.
             return
-                Keys.HashCodeOfElements() ^
-                Values.HashCodeOfElements();
+                Keys.HashCodeOfElements();
         }
 
         #endregion

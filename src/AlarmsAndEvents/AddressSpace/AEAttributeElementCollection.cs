@@ -151,7 +151,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.HashCodeOfElements();
         }
 
         #region IXmlSerializable Members

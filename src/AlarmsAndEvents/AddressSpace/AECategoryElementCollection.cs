@@ -204,7 +204,7 @@ public class AECategoryElementCollection : KeyedCollection<long, AECategoryEleme
 
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return this.HashCodeOfElements();
     }
 
     #region Interface IXmlSerializable

@@ -149,7 +149,7 @@ public sealed class AEConditionElementCollection :
 
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return this.HashCodeOfElements();
     }
 
     AEConditionElement _AEConditionElementCollection.this[string key]

@@ -761,7 +761,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.HashCodeOfElements();
         }
 
         #region Internal COM Interface

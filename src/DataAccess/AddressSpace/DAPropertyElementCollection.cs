@@ -214,7 +214,7 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return global::BriviNex.BaseLib.Collections.Generic.Extensions.IEnumerableExtension.HashCodeOfElements(this);
         }
         #endregion
         #region Explicit interface implementation for _DAPropertyElementCollection
