@@ -619,9 +619,7 @@ namespace BriviNex.EasyOpc.DataAccess
 
 
         /// <summary>
-        /// The default conversion is the identity and returns the same instance. The precondition
-        /// requires that arguments carrying a callback also carry non-null State, and an override
-        /// may rely on that.
+        /// The default conversion is the identity and returns the same instance.
         /// </summary>
         [NotNull]
         [SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
@@ -629,8 +627,6 @@ namespace BriviNex.EasyOpc.DataAccess
         protected virtual EasyDAItemChangedEventArgs Undelegate([NotNull] EasyDAItemChangedEventArgs eventArgs)
         {
             Contract.Requires<ArgumentNullException>(eventArgs != null, nameof(eventArgs));
-            Contract.Requires<ArgumentException>((eventArgs == null) || (eventArgs.Arguments.Callback == null) ||
-                (eventArgs.Arguments.State != null));
             Contract.Ensures(Contract.Result<EasyDAItemChangedEventArgs>() != null);
             EasyDAItemChangedEventArgs undelegatedEventArgs = eventArgs;
             return undelegatedEventArgs;
