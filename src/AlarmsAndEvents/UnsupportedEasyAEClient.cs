@@ -451,7 +451,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
 				// IsKnownHandle was checked under the same lock just above, so FreeHandle is
 				// assumed to succeed here; the check and the free must stay inside one lock to
 				// keep that true.
-				Contract.Assume(_handleManager.FreeHandle(handle), "handle");
+				bool freed = _handleManager.FreeHandle(handle);
+				Contract.Assume(freed, "handle");
 			}
 		}
 
