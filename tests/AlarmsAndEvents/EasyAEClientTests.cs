@@ -115,8 +115,10 @@ namespace BriviNex.EasyOpc.Tests.AlarmsAndEvents
 		public void J8_NotificationOutsideTheFilterIsNotDelivered()
 		{
 			var received = new List<EasyAENotificationEventArgs>();
-			Subscribe(_client, received, new AESubscriptionFilter(AEEventTypes.All, new long[] { 2 }, 200, 1000,
-				new AENodeDescriptor[] { "Plant" }, new AENodeDescriptor[0]));
+			_AESubscriptionFilter filter = new AESubscriptionFilter(AEEventTypes.All, new long[] { 2 }, 200, 1000,
+				new AENodeDescriptor[] { "Plant" }, new AENodeDescriptor[0]);
+			filter.Categories = filter.Categories; // the categories as a COM client reads and writes them back
+			Subscribe(_client, received, (AESubscriptionFilter)filter);
 			_server.RaiseSimple("Plant.Pump", 2, 100, "Too low");
 			_server.RaiseTracking("Plant.Pump", 3, 500, "Other category", "op");
 			_server.RaiseSimple("Plant.Pump", 2, 500, "Passes");

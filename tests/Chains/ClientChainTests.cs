@@ -118,6 +118,7 @@ namespace BriviNex.EasyOpc.Tests.Chains
 
 			int handle = resilient.SubscribeItem("", Server, "Demo.Ramp", 100, "s");
 			Assert.True(resilient.IsKnownItemSubscriptionHandle(handle));
+			resilient.UnsubscribeItem(resilient.SubscribeItem("", Server, "Demo.Ramp", 100, "gone"));
 			Assert.Throws<ProcedureCallException>(() => resilient.PullItemChanged(0));
 
 			flaky.Down = false;
@@ -152,6 +153,10 @@ namespace BriviNex.EasyOpc.Tests.Chains
 			Assert.Equal(new object[] { "x", "y" }, values.Select(r => r.State));
 			OperationResult[] written = transmitting.WriteMultipleItemValues(new[] { new DAItemValueArguments(_descriptor, "Demo.Ramp", 2.0) { State = "w" } });
 			Assert.Equal("w", written.Single().State);
+			var changes = new List<object>();
+			spy.EventingFailure += (sender, e) => changes.Add(e.Exception);
+			spy.UnsubscribeItem(spy.SubscribeItem(_descriptor, "Demo.Ramp", new DAGroupParameters(100), (sender, e) => changes.Add(e.Vtq.Value), null));
+			Assert.Equal(new object[] { 2.0 }, changes); // a forwarding layer passes on a callback subscription with no state
 
 			Service<IEasyDAClientEnqueuing>(transmitting).PullItemChangedQueueCapacity = 10;
 			var state = new object();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using BriviNex.BaseLib.ComInterop;
+using BriviNex.BaseLib.Data;
 using BriviNex.BaseLib.Licensing;
 using BriviNex.EasyOpc.DataAccess;
 using BriviNex.EasyOpc.DataAccess.InMemory;
@@ -166,6 +167,10 @@ namespace BriviNex.EasyOpc.Tests.DataAccess
 			Assert.Throws<OpcException>(() => _client.BrowseAccessPaths("", _server, "Demo.Nothing"));
 			Assert.Throws<OpcException>(() => _client.BrowseBranches("", "No.Such.Server"));
 			Assert.Throws<ArgumentException>(() => _client.UnsubscribeItem(0x1FFFFFFF));
+			var changes = new List<EasyDAItemChangedEventArgs>();
+			_client.UnsubscribeItem(_client.SubscribeItem("", _server, "Demo.Nothing", 100, (sender, e) => changes.Add(e), "missing"));
+			Assert.IsType<OpcException>(changes.Single().Exception);
+			Assert.Equal(StatusInfo.Error, changes[0].StatusInfo);
 		}
 
 		private sealed class BlockingQueue

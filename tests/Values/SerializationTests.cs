@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using BriviNex.BaseLib.Browsing;
 using BriviNex.BaseLib.ComInterop;
 using BriviNex.EasyOpc.AlarmsAndEvents;
+using BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace;
 using BriviNex.EasyOpc.DataAccess;
 using BriviNex.EasyOpc.DataAccess.Engine;
 using BriviNex.EasyOpc.DataAccess.OperationModel;
@@ -45,6 +46,7 @@ namespace BriviNex.EasyOpc.Tests.Values
 			yield return new object[] { new DAGroupParameters(1000, 2.5f) };
 			yield return new object[] { new DAVtqResult("state", new DAVtq("text", Time, DAQualities.GoodNonspecific)) };
 			yield return new object[] { instanceParameters };
+			yield return new object[] { new EasyDATopicParameters { LowestManualPercentDeadband = 5 } };
 		}
 
 		[Theory]
@@ -90,6 +92,31 @@ namespace BriviNex.EasyOpc.Tests.Values
 			Assert.NotEqual(Item(null, null, VarTypes.I4, ""), Item(null, null, VarTypes.R8, ""));
 			Assert.NotEqual(new DAVtq(1, Time, 192), new DAVtq(1, Time.AddMilliseconds(1), 192));
 			Assert.True((DAQuality)0x40 != (DAQuality)0x41);
+		}
+
+		[Fact]
+		public void EqualContentsCompareAndHashAlike()
+		{
+			var pairs = new[]
+			{
+				Tuple.Create<object, object>(
+					new AEAttributeValueDictionary { { 1, "on" }, { 2, 5 } },
+					new AEAttributeValueDictionary { { 2, 5 }, { 1, "on" } }),
+				Tuple.Create<object, object>(
+					new AEAttributeSetDictionary { { 1, new long[] { 3, 4 } }, { 2, new long[0] } },
+					new AEAttributeSetDictionary { { 2, new long[0] }, { 1, new long[] { 4, 3 } } }),
+				Tuple.Create<object, object>(
+					new AESubconditionElementCollection { new AESubconditionElement("HI", "Level > 90", 500, "High") },
+					new AESubconditionElementCollection { new AESubconditionElement("HI", "Level > 90", 500, "High") }),
+				Tuple.Create<object, object>(
+					new ServerElementCollection { new ServerElement() },
+					new ServerElementCollection { new ServerElement() }),
+			};
+			foreach (Tuple<object, object> pair in pairs)
+			{
+				Assert.True(pair.Item1.Equals(pair.Item2));
+				Assert.Equal(pair.Item1.GetHashCode(), pair.Item2.GetHashCode());
+			}
 		}
 
 		public static IEnumerable<object[]> DesignerSamples()

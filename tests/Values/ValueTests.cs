@@ -98,6 +98,8 @@ namespace BriviNex.EasyOpc.Tests.Values
 		[InlineData(DAPropertyIds.AccessRights, "AccessRights", typeof(int), "5(AccessRights)")]
 		[InlineData(DAPropertyIds.HighEU, "HighEU", typeof(double), "102(HighEU)")]
 		[InlineData((DAPropertyIds)5000, "", typeof(object), "5000")]
+		[InlineData(DAPropertyIds.TypeSystemId, "TypeSystemId", typeof(object), "600(TypeSystemId)")]
+		[InlineData(DAPropertyIds.Null, "", typeof(object), "")]
 		public void PropertyIdNamesAndTypes(DAPropertyIds id, string name, Type type, string text)
 		{
 			DAPropertyId propertyId = (long)id;
@@ -105,6 +107,9 @@ namespace BriviNex.EasyOpc.Tests.Values
 			Assert.Equal(name, propertyId.GetName());
 			Assert.Equal(type, DAPropertyId.GetPropertyType(id));
 			Assert.Equal(text, propertyId.ToString());
+			_DAPropertyId fromCom = new DAPropertyId(DAPropertyIds.EUUnits);
+			fromCom.NumericalValue = (int)id;
+			Assert.Equal(propertyId, fromCom);
 			if (name.Length != 0)
 			{
 				Assert.Equal(name, propertyId.StandardName);
