@@ -515,8 +515,7 @@ namespace BriviNex.EasyOpc
             get
             {
                 Contract.Ensures(Contract.Result<string>() != null);
-                var _result = UrlString;
-                return _result;
+                return UrlString;
             }
             // COM clients can pass null strings. Each setter in this block maps null to "" so the
             // non-null requirement of the underlying setters is always met.
@@ -601,8 +600,7 @@ namespace BriviNex.EasyOpc
             {
                 // Gives the base the scheme for a fresh descriptor. It matches DefaultUrlString,
                 // so a new instance reports "opcda:" and Technology Com.
-                var _result = DefaultScheme;
-                return _result;
+                return DefaultScheme;
             }
         }
 

@@ -653,8 +653,7 @@ namespace BriviNex.EasyOpc
         {
             Contract.Ensures(Contract.Result<string>() != null);
 
-            string stringValue = UrlString;
-            return stringValue;
+            return UrlString;
         }
 
         #endregion

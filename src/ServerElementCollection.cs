@@ -177,8 +177,7 @@ namespace BriviNex.EasyOpc
 				// KeyNotFoundException.
 				var elem = base[key ?? ""];
 				Contract.Assume(elem != null);
-				var result = elem;
-				return result;
+				return elem;
 			}
 		}
 

@@ -589,8 +589,7 @@ namespace BriviNex.EasyOpc.DataAccess
         {
             Contract.Requires<ArgumentNullException>(itemSubscriptionArgumentsArray != null, nameof(itemSubscriptionArgumentsArray));
             Contract.Ensures(Contract.Result<EasyDAItemSubscriptionArguments[]>() != null);
-            var undelegatedItemSubscriptionArgumentsArray = itemSubscriptionArgumentsArray;
-            return undelegatedItemSubscriptionArgumentsArray;
+            return itemSubscriptionArgumentsArray;
         }
 
         /// <summary>
@@ -628,8 +627,7 @@ namespace BriviNex.EasyOpc.DataAccess
         {
             Contract.Requires<ArgumentNullException>(eventArgs != null, nameof(eventArgs));
             Contract.Ensures(Contract.Result<EasyDAItemChangedEventArgs>() != null);
-            EasyDAItemChangedEventArgs undelegatedEventArgs = eventArgs;
-            return undelegatedEventArgs;
+            return eventArgs;
         }
 
         [NotNull]

@@ -82,8 +82,7 @@ namespace BriviNex.EasyOpc.DataAccess
                             ErrorCode = ErrorCode,
                             Vtq = null
                         };
-            EasyDAItemChangedEventArgs result = eventArgs;
-            return result;
+            return eventArgs;
         }
 
         /// <summary>
@@ -406,8 +405,7 @@ namespace BriviNex.EasyOpc.DataAccess
             if (licenseProblem != null) {
                 eventArgs = InvalidateEventArgs(eventArgs, licenseProblem);
             }
-            EasyDAItemChangedEventArgs result = eventArgs;
-            return result;
+            return eventArgs;
         }
 
         /// <summary>

@@ -152,8 +152,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.OperationModel
             {
                 // Never null, which the object invariant backs.
                 Contract.Ensures(Contract.Result<EasyAEEventsSubscriptionArguments>() != null);
-                var _ = _arguments;
-                return _;
+                return _arguments;
             }
             set
             {
