@@ -560,7 +560,7 @@ namespace BriviNex.EasyOpc.DataAccess
         public void TargetStateLost() // Should really be named 'TargetStateChanged()'
         {
             ResetClientSettings();
-            ResetClientEnqeueuing();
+            ResetClientEnqueuing();
             ResetItemSubscriptions();
         }
 
@@ -660,7 +660,7 @@ namespace BriviNex.EasyOpc.DataAccess
             // Either service may be missing. SetBaseEnqueuing and SetBaseSettings then do nothing.
             _enqueuing = BaseClient.GetService<IEasyDAClientEnqueuing>();
             _settings = BaseClient.GetService<IEasyDAClientSettings>();
-            ResetClientEnqeueuing();
+            ResetClientEnqueuing();
             ResetClientSettings();
         }
 
@@ -823,7 +823,7 @@ namespace BriviNex.EasyOpc.DataAccess
             throw lastException;
         }
 
-        private void ResetClientEnqeueuing()
+        private void ResetClientEnqueuing()
         {
             _clientPullItemChangedQueueCapacity = 0; // Default value in the  EasyDAClient
         }

@@ -55,14 +55,14 @@ public DAPropertyElement([NotNull] DAPropertyId propertyId,
 
     #region Set the initialization flag
 
-    bool oldInitialized = _initialized;
-    _initialized = true;
+    bool oldInitializing = _initializing;
+    _initializing = true;
 
     #endregion
 
     #region Restore the initialization flag
 
-    _initialized = oldInitialized;
+    _initializing = oldInitializing;
 
     #endregion
 
@@ -95,8 +95,8 @@ public DAPropertyElement([NotNull] DAPropertyId propertyId,
 
     // Without the flag, the DataType setter's ObjectInvariant call would fail on _description,
     // which is still null. Each setter would trip over the fields not yet assigned.
-    bool oldInitialized = _initialized;
-    _initialized = true;
+    bool oldInitializing = _initializing;
+    _initializing = true;
 
     #endregion
 
@@ -116,7 +116,7 @@ public DAPropertyElement([NotNull] DAPropertyId propertyId,
 
     // Restore the saved value rather than assigning false, then check the invariant once with
     // every field set.
-    _initialized = oldInitialized;
+    _initializing = oldInitializing;
 
     #endregion
 
@@ -135,8 +135,8 @@ private DAPropertyElement([NotNull] SerializationInfo info, StreamingContext con
 
     // The flag keeps each setter from checking the invariant against fields this constructor has
     // not read yet.
-    bool oldInitialized = _initialized;
-    _initialized = true;
+    bool oldInitializing = _initializing;
+    _initializing = true;
 
     #endregion
 
@@ -156,7 +156,7 @@ private DAPropertyElement([NotNull] SerializationInfo info, StreamingContext con
 
     #region Restore the initialization flag
 
-    _initialized = oldInitialized;
+    _initializing = oldInitializing;
 
     #endregion
 

@@ -34,7 +34,7 @@ public sealed partial class DAPropertyElement
     /// are skipped. Code sets it only around multi-field updates and then restores the saved value.
     /// </summary>
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private bool _initialized;
+    private bool _initializing;
 
     #endregion
 }

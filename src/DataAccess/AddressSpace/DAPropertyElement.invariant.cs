@@ -14,9 +14,9 @@ protected override void ObjectInvariant()
 {
     // Skipped whenever a flagged section is active. The finally block can reset the flag to false
     // only because it was false on entry.
-    if (!_initialized)
+    if (!_initializing)
     {
-        _initialized = true;
+        _initializing = true;
         try
         {
             Contract.Invariant(
@@ -30,7 +30,7 @@ protected override void ObjectInvariant()
         }
         finally
         {
-            _initialized = false;
+            _initializing = false;
         }
     }
 }

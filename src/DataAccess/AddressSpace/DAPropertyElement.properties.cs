@@ -86,7 +86,7 @@ public VarType DataType
         #region Run-time contracts
         // These postconditions apply only outside flagged sections, because during construction
         // the field can still be null.
-        if (!_initialized)
+        if (!_initializing)
         {
             Contract.Ensures(Contract.Result<BriviNex.BaseLib.ComInterop.VarType>() != null);
             Contract.Ensures((Contract.Result<BriviNex.BaseLib.ComInterop.VarType>() == null) || DAUtilities.IsValidDataType(Contract.Result<BriviNex.BaseLib.ComInterop.VarType>()));
@@ -99,7 +99,7 @@ public VarType DataType
         #region Run-time contracts
         // Null and values rejected by DAUtilities.IsValidDataType throw here only outside flagged
         // sections. Constructors rely on their own preconditions instead.
-        if (!_initialized)
+        if (!_initializing)
         {
             Contract.Requires<ArgumentNullException>(
                 (value != null), "value");
@@ -289,7 +289,7 @@ public DAPropertyId PropertyId
     {
         DAPropertyId result = _PropertyId;
         #region Run-time contracts
-        if (!_initialized)
+        if (!_initializing)
         {
             Contract.Ensures((object)Contract.Result<DAPropertyId>() != null);
         }
@@ -300,7 +300,7 @@ public DAPropertyId PropertyId
     {
         #region Run-time contracts
         // Only null is rejected here; any non-null id is accepted.
-        if (!_initialized)
+        if (!_initializing)
         {
             Contract.Requires<ArgumentNullException>(
                 ((object)value != null), "value");
@@ -386,8 +386,8 @@ public string QualifiedNameString
 
         // The flag suppresses the invariant check inside the QualifiedName setter. The check then
         // runs once, after the flag is restored.
-        bool oldInitialized = _initialized;
-        _initialized = true;
+        bool oldInitializing = _initializing;
+        _initializing = true;
 
         #endregion
 
@@ -397,7 +397,7 @@ public string QualifiedNameString
 
         #region Restore the initialization flag
 
-        _initialized = oldInitialized;
+        _initializing = oldInitializing;
 
         #endregion
 

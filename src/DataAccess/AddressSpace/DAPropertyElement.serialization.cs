@@ -34,8 +34,8 @@ public override void GetObjectData([NotNull] SerializationInfo info, StreamingCo
     Contract.Requires(info != null);
     #region Set the initialization flag
 
-    bool oldInitialized = _initialized;
-    _initialized = true;
+    bool oldInitializing = _initializing;
+    _initializing = true;
 
     #endregion
 
@@ -53,7 +53,7 @@ public override void GetObjectData([NotNull] SerializationInfo info, StreamingCo
 
     #region Restore the initialization flag
 
-    _initialized = oldInitialized;
+    _initializing = oldInitializing;
 
     #endregion
 
