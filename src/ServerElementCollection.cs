@@ -11,6 +11,7 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using JetBrains.Annotations;
 using BriviNex.BaseLib.Annotations;
+using BriviNex.BaseLib.Collections.Generic.Extensions;
 using BriviNex.BaseLib.Xml;
 using CodeAnalysis = System.Diagnostics.CodeAnalysis;
 using NoContract = BriviNex.BaseLib.Diagnostics.Contracts.NoContract;
@@ -153,10 +154,7 @@ namespace BriviNex.EasyOpc
 		/// </returns>
 		public override int GetHashCode()
 		{
-			int result = 17;
-			foreach (ServerElement element in this)
-				result = unchecked(result * 31 + (element == null ? 0 : element.GetHashCode()));
-			return result;
+			return this.HashCodeOfElements();
 		}
 
 		#endregion

@@ -164,13 +164,8 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents.AddressSpace
         /// <returns>A hash code for the object.</returns>
         public override int GetHashCode()
         {
-            // The hash is combined from the elements in order, consistent with Equals.
-            int hash = 17;
-            foreach (AESubconditionElement element in this)
-            {
-                hash = unchecked(hash * 31 + (element?.GetHashCode() ?? 0));
-            }
-            return hash;
+            // The hash is combined from the elements, consistent with Equals.
+            return this.HashCodeOfElements();
         }
         #endregion
 

@@ -139,13 +139,7 @@ namespace BriviNex.EasyOpc.DataAccess.AddressSpace
         /// </summary>
         public override int GetHashCode()
         {
-            unchecked
-            {
-                int hash = 17;
-                foreach (DANodeElement item in this)
-                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
-                return hash;
-            }
+            return this.HashCodeOfElements();
         }
 
         DANodeElement _DANodeElementCollection.this[string key]
