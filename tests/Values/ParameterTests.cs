@@ -83,8 +83,11 @@ namespace BriviNex.EasyOpc.Tests.Values
 			var shared = new EasyDASharedParameters();
 			shared.PropertyChanged += (sender, e) => names.Add(e.PropertyName);
 			shared.EngineParameters.ClientLruSize = 10;
+			var aeInstanceParameters = new EasyAEInstanceParameters();
+			aeInstanceParameters.PropertyChanged += (sender, e) => names.Add(e.PropertyName);
+			aeInstanceParameters.HoldPeriods.ServerDetach = 1000;
 
-			Assert.Equal(new[] { "Timeouts.ReadItem", "HoldPeriods.TopicWrite", "Engine.ClientLruSize" }, names);
+			Assert.Equal(new[] { "Timeouts.ReadItem", "HoldPeriods.TopicWrite", "Engine.ClientLruSize", "HoldPeriods.ServerDetach" }, names);
 		}
 
 		// The engine parameter classes, and the value and parameter types beside them.
