@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
+using System.Threading;
 
 using System.Diagnostics.Contracts;
 
@@ -30,6 +31,7 @@ public class DequeuingEasyDAClient: DelegatingEasyDAClient, IEasyDAClientDequeui
     private int _itemChangedQueueCapacityRequest;
     private int _itemChangedQueuePollingTimeout;
     private volatile bool _disposed;
+    private int _polling;
 
     #endregion
 
@@ -69,6 +71,7 @@ public class DequeuingEasyDAClient: DelegatingEasyDAClient, IEasyDAClientDequeui
                 EventingError(exception);
                 // A failed pull ends this loop for good; polling resumes only when a later
                 // subscription starts a new loop.
+                Interlocked.Exchange(ref _polling, 0);
                 break;
             }
 
@@ -209,7 +212,7 @@ public class DequeuingEasyDAClient: DelegatingEasyDAClient, IEasyDAClientDequeui
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-        // Set before base disposal so running poll loops exit after their current pull returns,
+        // Set before base disposal so the running poll loop exits after its current pull returns,
         // which can take up to the polling timeout.
         this._disposed = true;
         base.Dispose(disposing);
@@ -279,8 +282,9 @@ public class DequeuingEasyDAClient: DelegatingEasyDAClient, IEasyDAClientDequeui
             enqueuingInterface.PullItemChangedQueueCapacity = this.ItemChangedQueueCapacityRequest;
         }
 
-        // Start a new task
-        new Action(ItemChangedPollLoop).BeginInvoke(null, null);
+        // Start a new task, unless a loop is already running
+        if (Interlocked.CompareExchange(ref _polling, 1, 0) == 0)
+            new Action(ItemChangedPollLoop).BeginInvoke(null, null);
     }
 
     #endregion

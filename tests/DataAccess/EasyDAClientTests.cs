@@ -109,7 +109,8 @@ namespace BriviNex.EasyOpc.Tests.DataAccess
 		[Fact]
 		public void J5_DequeuingTurnsPullsIntoCallbacks()
 		{
-			var client = new DequeuingEasyDAClient { BaseClient = new InMemoryEasyDAClient() };
+			var counting = new PullCountingEasyDAClient { BaseClient = new InMemoryEasyDAClient() };
+			var client = new DequeuingEasyDAClient { BaseClient = counting };
 			var received = new BlockingQueue();
 			var raised = new BlockingQueue();
 			client.ItemChanged += (sender, e) => raised.Add(e);
@@ -118,6 +119,10 @@ namespace BriviNex.EasyOpc.Tests.DataAccess
 			Assert.Equal("dequeued", args.Arguments.State);
 			Assert.Equal(1.5, args.Vtq.Value);
 			Assert.Equal("dequeued", raised.Take().Arguments.State);
+			client.SubscribeItem("", _server, "Demo.Ramp", 100, (sender, e) => received.Add(e), "again");
+			Assert.Equal("again", received.Take().Arguments.State);
+			Thread.Sleep(100);
+			Assert.Equal(1, counting.MostPullingAtOnce); // one poll loop, however many subscriptions
 			client.Dispose();
 		}
 
@@ -171,6 +176,20 @@ namespace BriviNex.EasyOpc.Tests.DataAccess
 			_client.UnsubscribeItem(_client.SubscribeItem("", _server, "Demo.Nothing", 100, (sender, e) => changes.Add(e), "missing"));
 			Assert.IsType<OpcException>(changes.Single().Exception);
 			Assert.Equal(StatusInfo.Error, changes[0].StatusInfo);
+		}
+
+		/// <summary>Counts how many pulls run at once on the client below.</summary>
+		private sealed class PullCountingEasyDAClient : ForwardingEasyDAClient
+		{
+			private int _pulling;
+			public int MostPullingAtOnce { get; private set; }
+
+			public override EasyDAItemChangedEventArgs[] PullMultipleItemChanges(int millisecondsTimeout)
+			{
+				MostPullingAtOnce = Math.Max(MostPullingAtOnce, Interlocked.Increment(ref _pulling));
+				try { return base.PullMultipleItemChanges(millisecondsTimeout); }
+				finally { Interlocked.Decrement(ref _pulling); }
+			}
 		}
 
 		private sealed class BlockingQueue
