@@ -495,7 +495,7 @@ public class TransmittingEasyDAClient : ForwardingEasyDAClient
 
             // Return arguments
             EasyDAItemSubscriptionArguments resultArguments =
-                new EasyDAItemSubscriptionArguments(arguments) { State = referenceCookie};
+                new EasyDAItemSubscriptionArguments(arguments) { State = referenceCookie, Callback = null };
 
             // The caller's object is never changed. The clone carries the cookie in State, so the
             // wrapped client only ever sees a neutral long value.

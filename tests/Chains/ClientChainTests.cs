@@ -157,6 +157,9 @@ namespace BriviNex.EasyOpc.Tests.Chains
 			spy.EventingFailure += (sender, e) => changes.Add(e.Exception);
 			spy.UnsubscribeItem(spy.SubscribeItem(_descriptor, "Demo.Ramp", new DAGroupParameters(100), (sender, e) => changes.Add(e.Vtq.Value), null));
 			Assert.Equal(new object[] { 2.0 }, changes); // a forwarding layer passes on a callback subscription with no state
+			var pushed = new List<object>();
+			transmitting.UnsubscribeItem(transmitting.SubscribeItem(_descriptor, "Demo.Ramp", new DAGroupParameters(100), (sender, e) => pushed.Add(e.Arguments.State), "s"));
+			Assert.DoesNotContain(pushed, state => state is long); // the callback stays with this layer, which sends only the cookie
 
 			Service<IEasyDAClientEnqueuing>(transmitting).PullItemChangedQueueCapacity = 10;
 			var state = new object();
