@@ -428,6 +428,7 @@ namespace BriviNex.EasyOpc.AlarmsAndEvents
         /// 	<para>An <strong>Int32</strong> value representing the highest severity of interest (inclusive).
         /// The default value is 1000.</para>
         /// </value>
+        [DataMember]
         [DefaultValue(DefaultHighSeverity)]
         [Description("Highest severity of interest (inclusive).")]
         [InvalidValue(int.MinValue, typeof(ArgumentOutOfRangeException))]
