@@ -15,7 +15,6 @@ namespace BriviNex.EasyOpc.DataAccess
     /// Provides extension methods for <see cref="IEasyDAClient"/>.</summary>
     /// <seealso cref="IEasyDAClient"/>
     /// <seealso cref="IEasyDAClientAsync"/>
-    [System.Runtime.InteropServices.ComVisible(false)]
     public static partial class IEasyDAClientExtension
     {
     }

@@ -7,7 +7,6 @@ namespace BriviNex.EasyOpc.DataAccess
     /// <summary>
     /// Contains static extension methods for the <see cref="IEasyDAClient"/> type.
     /// </summary>
-    [System.Runtime.InteropServices.ComVisible(false)]
     public static partial class IEasyDAClientExtension
     {
     }
